@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing.Imaging;
-using ObmeVel.Win;
 
 namespace ScanBurstPlus
 {

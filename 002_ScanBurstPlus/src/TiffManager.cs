@@ -4,7 +4,6 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Collections;
-using ObmeVel.Win;
 
 namespace ScanBurstPlus
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using ADODB;
 using FENTETOR.ADO;
 
 namespace ScanBurstPlus

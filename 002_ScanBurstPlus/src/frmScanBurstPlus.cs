@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
-using ADODB;
 using FENTETOR.ADO;
 using SoftekBarcodeLib2;
 using ValleRa;
