@@ -22,6 +22,9 @@ namespace ScanBurstPlus
         public frmNoInterface()
         {
             InitializeComponent();
+            // Closing the dialog without a choice (Escape or the title bar) counts as Discard,
+            // so a choice left over from an earlier dialog is never acted on again.
+            clsGeneral.NoInterfaceResponse = 3;
         }
 
         private void cmdAccept_Click(object sender, System.EventArgs e)
@@ -110,15 +113,12 @@ namespace ScanBurstPlus
             // 
             // frmNoInterface
             // 
-            // No control box: the dialog only closes through one of the three choices, so
-            // NoInterfaceResponse always holds this dialog's answer.
             this.AcceptButton = this.cmdAccept;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.CancelButton = this.cmdDiscard;
             this.ClientSize = new System.Drawing.Size(324, 106);
-            this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.cmdAccept);
             this.Controls.Add(this.cmdContinue);
