@@ -228,7 +228,7 @@ namespace ScanBurstPlus
                 {
                     myImage = Image.FromFile((string)imageFiles[0]);
                     myImage = WaterMarkTheImage(myImage);
-                    myImage.Save(outFile);
+                    myImage.Save(outFile, ImageFormat.Tiff);
                     return;
                 }
 

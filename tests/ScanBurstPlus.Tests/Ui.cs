@@ -96,6 +96,15 @@ namespace ScanBurstPlus.Tests
 			{
 				timer.Stop();
 				timer.Dispose();
+				// Mono leaves an answered message box undisposed, owned by the dialog it came from;
+				// finalized after that dialog, it throws on the finalizer thread and ends the run.
+				foreach (Form f in handled)
+				{
+					if (f.GetType().GetField("msgbox_text", Any) != null)
+					{
+						f.Dispose();
+					}
+				}
 			}
 			if (unexpected != null)
 			{

@@ -128,13 +128,13 @@ namespace ValleRa
 				_strencryptedfile = _textInput.ReadLine();
 				_strencryptedfile = RijndaelSimpleClass.Decrypt(_strencryptedfile, RijndaelSimpleClass.passPhrase, RijndaelSimpleClass.saltValue, RijndaelSimpleClass.hashAlgorithm, RijndaelSimpleClass.passwordIterations, RijndaelSimpleClass.initVector, RijndaelSimpleClass.keySize);
 
-				if (_strencryptedfile.Substring(0,18) != "FenlaZo Licensing")
+				if (_strencryptedfile.Substring(0,17) != "FenlaZo Licensing")
 				{
 					return false;
 				}
 				try
 				{
-					_licensedate = Convert.ToDateTime((new DateTime(Convert.ToInt64(_strencryptedfile.Substring(19)))));
+					_licensedate = Convert.ToDateTime((new DateTime(Convert.ToInt64(_strencryptedfile.Substring(18)))));
 				}
 				catch
 				{
@@ -235,13 +235,13 @@ namespace ValleRa
 				_strencryptedfile = _textInput.ReadLine();
 				_strencryptedfile = RijndaelSimpleClass.Decrypt(_strencryptedfile, RijndaelSimpleClass.passPhrase, RijndaelSimpleClass.saltValue, RijndaelSimpleClass.hashAlgorithm, RijndaelSimpleClass.passwordIterations, RijndaelSimpleClass.initVector, RijndaelSimpleClass.keySize);
 
-				if (_strencryptedfile.Substring(0,18) != "FenlaZo Licensing")
+				if (_strencryptedfile.Substring(0,17) != "FenlaZo Licensing")
 				{
 					return false;
 				}
 				try
 				{
-					_licensedate = Convert.ToDateTime((new DateTime(Convert.ToInt64(_strencryptedfile.Substring(19)))));
+					_licensedate = Convert.ToDateTime((new DateTime(Convert.ToInt64(_strencryptedfile.Substring(18)))));
 				}
 				catch
 				{
