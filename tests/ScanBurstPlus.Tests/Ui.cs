@@ -36,6 +36,7 @@ namespace ScanBurstPlus.Tests
 			}
 			clsAppSettings.AdministratorMode = false;
 			clsAppSettings.PurgePeriod = "";
+			clsAppSettings.PurgeInterval = 500;
 			clsAppSettings.m_ExitAppCalled = clsAppSettings.m_OKtoExit = clsAppSettings._CalledFromExitForm = false;
 			clsGeneral.ProductLicensed = false;
 			clsGeneral._scanindex1 = clsGeneral._scanindex2 = clsGeneral._scanindex3 = clsGeneral._scanindex4 = clsGeneral._scanindex5 = "";
