@@ -250,7 +250,7 @@ namespace ScanBurstPlus.Tests
 				string job = NewJob(new Job());
 				engine = new ProcessEngine(Application.StartupPath, work, watch, true, job);
 				// libgdiplus cannot write several pages (no SaveAdd), so the TIFF is written here.
-				MultiPageTiff(Path.Combine(watch, "scan.tif"), 100, 120, 140);
+				Ui.MultiPageTiff(Path.Combine(watch, "scan.tif"), 100, 120, 140);
 				Ui.Pass(engine);
 				string guid = INIWrapper.GetINIValue("BatchFile.ini", "1", "GUID");
 				Assert.Equal("3", INIWrapper.GetINIValue("BatchFile.ini", "1", "PAGES"));
@@ -303,31 +303,6 @@ namespace ScanBurstPlus.Tests
 				Assert.Null(Status("1"));
 				Assert.False(Directory.Exists(work + old));
 			});
-		}
-
-		/// <summary>An uncompressed 8-bit grey TIFF, one page 50 high per width.</summary>
-		static void MultiPageTiff(string file, params int[] widths)
-		{
-			using (var w = new BinaryWriter(File.Create(file)))
-			{
-				w.Write(0x002A4949);
-				w.Write(8);
-				for (int p = 0; p < widths.Length; p++)
-				{
-					uint data = (uint)w.BaseStream.Position + 114, size = (uint)widths[p] * 50;
-					uint[,] tags = { { 256, 4, (uint)widths[p] }, { 257, 4, 50 }, { 258, 3, 8 }, { 259, 3, 1 }, { 262, 3, 1 }, { 273, 4, data }, { 277, 3, 1 }, { 278, 4, 50 }, { 279, 4, size } };
-					w.Write((short)9);
-					for (int t = 0; t < 9; t++)
-					{
-						w.Write((ushort)tags[t, 0]);
-						w.Write((ushort)tags[t, 1]);
-						w.Write(1);
-						w.Write(tags[t, 2]);
-					}
-					w.Write(p == widths.Length - 1 ? 0 : data + size);
-					w.Write(Enumerable.Repeat((byte)200, (int)size).ToArray());
-				}
-			}
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -147,6 +148,35 @@ namespace ScanBurstPlus.Tests
 		{
 			object item = Get<object>(owner, button);
 			item.GetType().GetMethod("PerformClick").Invoke(item, null);
+		}
+
+		/// <summary>
+		/// An uncompressed 8-bit grey TIFF, one page 50 high per width, written by hand: libgdiplus
+		/// cannot write several pages (no Image.SaveAdd), but reads them.
+		/// </summary>
+		public static string MultiPageTiff(string file, params int[] widths)
+		{
+			using (var w = new BinaryWriter(File.Create(file)))
+			{
+				w.Write(0x002A4949);
+				w.Write(8);
+				for (int p = 0; p < widths.Length; p++)
+				{
+					uint data = (uint)w.BaseStream.Position + 114, size = (uint)widths[p] * 50;
+					uint[,] tags = { { 256, 4, (uint)widths[p] }, { 257, 4, 50 }, { 258, 3, 8 }, { 259, 3, 1 }, { 262, 3, 1 }, { 273, 4, data }, { 277, 3, 1 }, { 278, 4, 50 }, { 279, 4, size } };
+					w.Write((short)9);
+					for (int t = 0; t < 9; t++)
+					{
+						w.Write((ushort)tags[t, 0]);
+						w.Write((ushort)tags[t, 1]);
+						w.Write(1);
+						w.Write(tags[t, 2]);
+					}
+					w.Write(p == widths.Length - 1 ? 0 : data + size);
+					w.Write(Enumerable.Repeat((byte)200, (int)size).ToArray());
+				}
+			}
+			return file;
 		}
 	}
 }
