@@ -268,6 +268,16 @@ namespace ScanBurstPlus
             base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// Repaints the picture box too, where the band is drawn: Mono's Refresh of this control
+        /// leaves its children as they were.
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            pictureBox.Refresh();
+        }
+
         private void pictureBox_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             // Half-transparent rectangles run past the box edges where the band continues, so
