@@ -12,8 +12,6 @@ namespace ScanBurstPlus
     /// </summary>
     class ScanFromDevice : ScanFromFolder
     {
-        private string _JobID = "";
-        private string _WorkingFolder = "";
         private string _StartupPath = "";
 
         /// <summary>
@@ -23,8 +21,6 @@ namespace ScanBurstPlus
         public ScanFromDevice(string JobID, string WorkingFolder, string StartupPath)
             : base("", JobID, WorkingFolder)
         {
-            _JobID = JobID;
-            _WorkingFolder = WorkingFolder;
             _StartupPath = StartupPath;
             Initialise();
         }

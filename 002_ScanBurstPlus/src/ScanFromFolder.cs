@@ -29,8 +29,8 @@ namespace ScanBurstPlus
         }
 
         private string _scanFolder = "";
-        private string _JobID = "";
-        private string _WorkingFolder = "";
+        protected string _JobID = "";
+        protected string _WorkingFolder = "";
         private string _guid = "";
 
 		public ScanFromFolder(string scanFolder, string JobID, string WorkingFolder)
