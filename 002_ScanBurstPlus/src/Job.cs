@@ -1140,9 +1140,11 @@ namespace ScanBurstPlus
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NameOnPrefixValue", _NameOnPrefixValue);
                 INIWrapper.WriteINIValue(fname, "ImageExport", "ExportSinglePages", _ExportSinglePages.ToString());
 
+                intCount = Convert.ToInt32(INIWrapper.GetINIValue(fname, "Identification", "Number"));
                 INIWrapper.WriteINIValue(fname, "Identification", "Number", intCount.ToString());
                 INIWrapper.WriteINIValue(fname, "Identification", "Name", _jobName);
                 INIWrapper.WriteINIValue(fname, "Identification", "ID", _jobID);
+                INIWrapper.WriteINIValue(fullfilename, intCount.ToString(), "Name", _jobName);
 
                 // Same step for "ExportAgent". Without it, a job that had more agents before would
                 // keep its extra AgentName/AgentType/... keys, and they would be loaded back.

@@ -470,15 +470,14 @@ namespace ScanBurstPlus
 
                                         // Page 1 was forced to 1 above and may have been rewritten
                                         // from the match list, so it is fixed here from page 2. If
-                                        // page 2 continues a document, page 1 starts it.
-                                        if (INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "2")
+                                        // page 2 continues or ends a document, page 1 starts it.
+                                        if (INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "2" || INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "3")
                                         {
                                             INIWrapper.WriteINIValue(BatchIni, "Split List", "1", "1");
                                         }
-                                        // If page 2 starts its own document, page 1 is a
-                                        // single-page document (4). Other values on page 2 leave
-                                        // page 1 as it is.
-                                        if (INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "1")
+                                        // If page 2 starts its own document, or is one page on its
+                                        // own, page 1 is a single-page document (4).
+                                        if (INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "1" || INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "4")
                                         {
                                             INIWrapper.WriteINIValue(BatchIni, "Split List", "1", "4");
                                         }
@@ -687,6 +686,12 @@ namespace ScanBurstPlus
                                                 break;
                                             }
                                         }
+                                        // A job that does not export images goes on to data export.
+                                        if (_CurrentBatchJob.ExportImages == false)
+                                        {
+                                            INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Ready for Data Export");
+                                            break;
+                                        }
 
                                         // Export only runs when the status is exactly "Performing
                                         // Image Export". The comparison is case-sensitive, unlike
@@ -889,8 +894,7 @@ namespace ScanBurstPlus
                                                             NoOfImageFiles++;
                                                             _TiffManager.JoinTiffImages(_NewSplitList, ImageFileName, System.Drawing.Imaging.EncoderValue.CompressionLZW);                                                            
                                                             // In this mode Image Name List is keyed per page
-                                                            // (Counter), not per document, while data export
-                                                            // reads it per document number.
+                                                            // (Counter), not per document.
                                                             INIWrapper.WriteINIValue(BatchIni, "Image Name List", Counter.ToString(), ImageFileName);
                                                             if (_CurrentBatchJob.BackupExportImages == true)
                                                             {
@@ -1036,6 +1040,12 @@ namespace ScanBurstPlus
                                         string _SplitList2 = "";
                                         string l_ListVal = "";
                                         StringCollection _SplitList = INIWrapper.GetINISection(BatchIni, "Split List");
+                                        // Sorted into page order, as for image export.
+                                        string[] _sortArray = new string[_SplitList.Count];
+                                        _SplitList.CopyTo(_sortArray, 0);
+                                        Array.Sort(_sortArray, new NumericComparer());
+                                        _SplitList.Clear();
+                                        _SplitList.AddRange(_sortArray);
                                         // Counts documents as the number of pages with code 1 or
                                         // 4. Example: 1,2,3,4 gives two documents, so each enabled
                                         // agent runs twice.
@@ -1050,11 +1060,43 @@ namespace ScanBurstPlus
                                             }
                                             _SplitList2 = _SplitList2 + l_ListVal.ToString() + "|";
                                         }
-                                        // j is the document number, starting at 1. Tokens keyed by
-                                        // j (Image Name List, Barcode List, Batch List, File
-                                        // Creation Dates) read the entry whose key equals j.
+                                        // j is the document number, starting at 1. The per-page
+                                        // lists (Barcode List, Barcode Match List, Batch List, File
+                                        // Creation Dates) are read at the document's first page.
+                                        // Image Name List is keyed by j in join mode and by page
+                                        // in single-page mode.
                                         for (int j = 1; j <= l_SplitFilesCount; j++)
                                         {
+                                            string l_FirstPage = "";
+                                            StringCollection l_ImageNames = new StringCollection();
+                                            int l_DocNo = 0;
+                                            for (int p = 0; p <= _SplitList.Count - 1; p++)
+                                            {
+                                                string[] l_Entry = _SplitList[p].Split(equals);
+                                                if (l_Entry[1] == "1" || l_Entry[1] == "4")
+                                                {
+                                                    l_DocNo++;
+                                                }
+                                                if (l_DocNo == j && l_FirstPage == "")
+                                                {
+                                                    l_FirstPage = l_Entry[0];
+                                                }
+                                                if (l_DocNo == j && _CurrentBatchJob.ExportImages && _CurrentBatchJob.ExportSinglePages)
+                                                {
+                                                    l_ImageNames.Add(INIWrapper.GetINIValue(BatchIni, "IMAGE NAME LIST", (p + 1).ToString()).Replace(_CurrentBatchJob.ExportImagesFolder, ""));
+                                                }
+                                            }
+                                            if (_CurrentBatchJob.ExportImages && !_CurrentBatchJob.ExportSinglePages)
+                                            {
+                                                l_ImageNames.Add(INIWrapper.GetINIValue(BatchIni, "IMAGE NAME LIST", j.ToString()).Replace(_CurrentBatchJob.ExportImagesFolder, ""));
+                                            }
+                                            string l_ImageList = "";
+                                            string l_ImageListNumbered = "";
+                                            for (int n = 0; n <= l_ImageNames.Count - 1; n++)
+                                            {
+                                                l_ImageList = l_ImageList + (n > 0 ? ", " : "") + l_ImageNames[n];
+                                                l_ImageListNumbered = l_ImageListNumbered + (n > 0 ? ", " : "") + (n + 1).ToString() + " = " + l_ImageNames[n];
+                                            }
                                             for (int i = 0; i <= AgentData.Length - 1; i++)
                                             {
                                                 if (AgentData[i].AgentEnabled == "Yes")
@@ -1079,12 +1121,8 @@ namespace ScanBurstPlus
                                                         // The export folder is cut out of the stored name,
                                                         // so the token gives the name relative to that
                                                         // folder.
-                                                        l_AgentDataString = l_AgentDataString.Replace("|DOCUMENT_IMAGE_LIST|", INIWrapper.GetINIValue(BatchIni, "IMAGE NAME LIST", j.ToString()).Replace(_CurrentBatchJob.ExportImagesFolder, ""));
-                                                        // Each document is listed as a single numbered
-                                                        // entry, so the number is always 1.
-                                                        l_AgentDataString = l_AgentDataString.Replace("|DOCUMENT_IMAGE_LIST_NUMBERED|", "1 = " + INIWrapper.GetINIValue(BatchIni, "IMAGE NAME LIST", j.ToString()).Replace(_CurrentBatchJob.ExportImagesFolder, ""));
-                                                        // Page counts come from the unsorted Split List as
-                                                        // read from the INI file.
+                                                        l_AgentDataString = l_AgentDataString.Replace("|DOCUMENT_IMAGE_LIST|", l_ImageList);
+                                                        l_AgentDataString = l_AgentDataString.Replace("|DOCUMENT_IMAGE_LIST_NUMBERED|", l_ImageListNumbered);
                                                         l_AgentDataString = l_AgentDataString.Replace("|DOCUMENT_PAGE_COUNT|", GetDocumentPageCount(j, _SplitList).ToString());
                                                         l_AgentDataString = l_AgentDataString.Replace("|SCAN_INDEX_1_NAME|", _CurrentBatchJob.CustomIndex1Name);
                                                         l_AgentDataString = l_AgentDataString.Replace("|SCAN_INDEX_2_NAME|", _CurrentBatchJob.CustomIndex2Name);
@@ -1097,13 +1135,13 @@ namespace ScanBurstPlus
                                                         l_AgentDataString = l_AgentDataString.Replace("|SCAN_INDEX_4_VALUE|", INIWrapper.GetINIValue(BatchIni, "INDEX VALUES", "4"));
                                                         l_AgentDataString = l_AgentDataString.Replace("|SCAN_INDEX_5_VALUE|", INIWrapper.GetINIValue(BatchIni, "INDEX VALUES", "5"));
                                                         l_AgentDataString = l_AgentDataString.Replace("|SCAN_JOB_NAME|", _CurrentBatchJob.JobName);
-                                                        l_AgentDataString = l_AgentDataString.Replace("|BARCODES_DETECTED|", INIWrapper.GetINIValue(BatchIni, "Barcode List", j.ToString()));
-                                                        l_AgentDataString = l_AgentDataString.Replace("|BARCODES_MATCHED|", INIWrapper.GetINIValue(BatchIni, "Barcode Match List", j.ToString()));
+                                                        l_AgentDataString = l_AgentDataString.Replace("|BARCODES_DETECTED|", INIWrapper.GetINIValue(BatchIni, "Barcode List", l_FirstPage));
+                                                        l_AgentDataString = l_AgentDataString.Replace("|BARCODES_MATCHED|", INIWrapper.GetINIValue(BatchIni, "Barcode Match List", l_FirstPage));
                                                         l_AgentDataString = l_AgentDataString.Replace("|IMAGE_EXPORT_PATH|", _CurrentBatchJob.ExportImagesFolder);
                                                         l_AgentDataString = l_AgentDataString.Replace("|IMAGE_BACKUP_EXPORT_PATH|", _CurrentBatchJob.BackupExportImagesFolder);
                                                         l_AgentDataString = l_AgentDataString.Replace("|DATA_EXPORT_PATH|", AgentData[i].AgentData1);
-                                                        l_AgentDataString = l_AgentDataString.Replace("|ORIGINAL_FILE_NAME|", INIWrapper.GetINIValue(BatchIni, "BATCH LIST", j.ToString()));
-                                                        l_AgentDataString = l_AgentDataString.Replace("|ORIGINAL_FILE_CREATION_DATE|", INIWrapper.GetINIValue(BatchIni, "FILE CREATION DATES", j.ToString()));                                        
+                                                        l_AgentDataString = l_AgentDataString.Replace("|ORIGINAL_FILE_NAME|", INIWrapper.GetINIValue(BatchIni, "BATCH LIST", l_FirstPage));
+                                                        l_AgentDataString = l_AgentDataString.Replace("|ORIGINAL_FILE_CREATION_DATE|", INIWrapper.GetINIValue(BatchIni, "FILE CREATION DATES", l_FirstPage));                                        
                                                         l_AgentDataString = l_AgentDataString.Replace("|DATE_NOW|", System.DateTime.Now.ToString());
 
                                                         // File agent: AgentData1 is the folder, AgentData2
@@ -1139,8 +1177,8 @@ namespace ScanBurstPlus
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|IMAGE_EXPORT_DATE|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "IMAGE EXPORT", "Completed")));
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|DATA_EXPORT_DATE|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "DATA EXPORT", "Completed")));
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|BATCH_CREATED_DATE|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "BATCH CREATED", "Completed")));
-                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|DOCUMENT_IMAGE_LIST|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "IMAGE NAME LIST", j.ToString()).Replace(_CurrentBatchJob.ExportImagesFolder, "")));
-                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|DOCUMENT_IMAGE_LIST_NUMBERED|", EscapeSqlValue("1 = " + INIWrapper.GetINIValue(BatchIni, "IMAGE NAME LIST", j.ToString()).Replace(_CurrentBatchJob.ExportImagesFolder, "")));
+                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|DOCUMENT_IMAGE_LIST|", EscapeSqlValue(l_ImageList));
+                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|DOCUMENT_IMAGE_LIST_NUMBERED|", EscapeSqlValue(l_ImageListNumbered));
                                                         // The page count is an integer, so it is inserted
                                                         // without escaping.
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|DOCUMENT_PAGE_COUNT|", GetDocumentPageCount(j, _SplitList).ToString());
@@ -1155,12 +1193,12 @@ namespace ScanBurstPlus
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|SCAN_INDEX_4_VALUE|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "INDEX VALUES", "4")));
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|SCAN_INDEX_5_VALUE|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "INDEX VALUES", "5")));
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|SCAN_JOB_NAME|", EscapeSqlValue(_CurrentBatchJob.JobName));
-                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|BARCODES_DETECTED|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "Barcode List", j.ToString())));
-                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|BARCODES_MATCHED|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "Barcode Match List", j.ToString())));
+                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|BARCODES_DETECTED|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "Barcode List", l_FirstPage)));
+                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|BARCODES_MATCHED|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "Barcode Match List", l_FirstPage)));
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|IMAGE_EXPORT_PATH|", EscapeSqlValue(_CurrentBatchJob.ExportImagesFolder));
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|IMAGE_BACKUP_EXPORT_PATH|", EscapeSqlValue(_CurrentBatchJob.BackupExportImagesFolder));
-                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|ORIGINAL_FILE_NAME|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "BATCH LIST", j.ToString())));
-                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|ORIGINAL_FILE_CREATION_DATE|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "FILE CREATION DATES", j.ToString())));                                        
+                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|ORIGINAL_FILE_NAME|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "BATCH LIST", l_FirstPage)));
+                                                        l_AgentDataString2 = l_AgentDataString2.Replace("|ORIGINAL_FILE_CREATION_DATE|", EscapeSqlValue(INIWrapper.GetINIValue(BatchIni, "FILE CREATION DATES", l_FirstPage)));                                        
                                                         l_AgentDataString2 = l_AgentDataString2.Replace("|DATE_NOW|", EscapeSqlValue(System.DateTime.Now.ToString()));
 
                                                         FENTETOR.ADO.OleDb.SQL _SQL = new FENTETOR.ADO.OleDb.SQL();

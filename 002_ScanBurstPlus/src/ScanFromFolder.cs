@@ -85,8 +85,9 @@ namespace ScanBurstPlus
         }
 
         /// <summary>
-        /// Takes only the first file in the watch folder on each call. It returns false on an empty
-        /// folder, an unsupported type or an error, and each of these discards the whole batch.
+        /// Takes the first file of a supported type in the watch folder on each call. It returns false
+        /// on an empty folder, a folder with no supported file or an error, and each of these
+        /// discards the whole batch.
         /// </summary>
         public bool GetNextWatchFolderImage()
         {
@@ -109,52 +110,58 @@ namespace ScanBurstPlus
                     return false;
                 }
 
-                // The source file is deleted at the end, so repeated calls work through the folder
-                // one file at a time.
+                // The first file of a supported type is taken. The source file is deleted at the
+                // end, so repeated calls work through the folder one file at a time.
                 FileInfo f = files[0];
+                foreach (FileInfo candidate in files)
+                {
+                    f = candidate;
+                    switch (f.Extension.ToUpper())
+                     {
+                         case ".JPG":
+                        OK = true;
+                        break;
 
-                switch (f.Extension.ToUpper())
-                 {
-                     case ".JPG":
-                    OK = true;
-                    break;
+                         case ".GIF":
+                        OK = true;
+                        break;
 
-                     case ".GIF":
-                    OK = true;
-                    break;
+                         case ".BMP":
+                        OK = true;
+                        break;
 
-                     case ".BMP":
-                    OK = true;
-                    break;
+                         case ".PNG":
+                        OK = true;
+                        break;
 
-                     case ".PNG":
-                    OK = true;
-                    break;
+                         case ".JPEG":
+                        OK = true;
+                        break;
 
-                     case ".JPEG":
-                    OK = true;
-                    break;
+                         case ".TIF":
+                        OK = true;
+                        break;
 
-                     case ".TIF":
-                    OK = true;
-                    break;
-
-                     // The batch is discarded and the file stays in the watch folder, because this
-                     // returns before the delete.
-                     default:
-                        DiscardBatch();
-                        OK = false;
-                    break;
-                 }
+                         // A file of another type stays in the watch folder.
+                         default:
+                            OK = false;
+                        break;
+                     }
+                    if (OK)
+                    {
+                        break;
+                    }
+                }
 
                 if (!OK)
                 {
+                    DiscardBatch();
                     return false;
                 }
 
                 if (f.Extension.ToUpper() == ".TIF")
                 {
-                    _tiffMan = new TiffManager(files[0].FullName.ToString());
+                    _tiffMan = new TiffManager(f.FullName.ToString());
 
                     for (int PageIndex = 0; PageIndex <= _tiffMan.PageNumber - 1; PageIndex++)
                     {

@@ -419,7 +419,7 @@ namespace ScanBurstPlus
                     frmTNInfo newTNI = new frmTNInfo(this._batchnumber, clsGeneral._batchpages.ToString(), clsGeneral._batchdocuments.ToString(), i_curdoc.ToString(), i_docpages.ToString(), barcode, match, this._number.ToString());
                     newTNI.StartPosition = FormStartPosition.Manual;
                     newTNI.Location = new Point(Cursor.Position.X, Cursor.Position.Y);
-                    newTNI.ShowDialog();
+                    using (newTNI) newTNI.ShowDialog();
                 }
                 catch (Exception exep)
                 {

@@ -38,12 +38,12 @@ namespace ScanBurstPlus
             if (cboAgentType.Text == "File")
             {
                 frmFileExport f = new frmFileExport(txtAgentName.Text.Trim());
-                f.ShowDialog();
+                using (f) f.ShowDialog();
             }
             else
             {
                 frmDatabaseExport d = new frmDatabaseExport(txtAgentName.Text.Trim());
-                d.ShowDialog();
+                using (d) d.ShowDialog();
             }
             Close();
         }

@@ -1629,7 +1629,7 @@ namespace ScanBurstPlus
             clsGeneral._textexportstatus = "ExportCancelled";
             clsGeneral._dbexportstatus = "ExportCancelled";
 			frmExportAgent p = new frmExportAgent();
-            p.ShowDialog();
+            using (p) p.ShowDialog();
 			if (clsGeneral._textexportstatus != "ExportCancelled")
 			{
 				// The seven columns must always be filled in this order (name, type, date,
@@ -1797,7 +1797,7 @@ namespace ScanBurstPlus
 				frmFileExport f = new frmFileExport(clsGeneral._textexportname);
 				f.cmdAdd.Visible = false;
 				f.cmdUpdate.Visible = true;
-				f.ShowDialog();
+				using (f) f.ShowDialog();
 				if (clsGeneral._textexportstatus == "ExportUpdated")
 				{
 					lvExports.SelectedItems[0].Text = clsGeneral._textexportname;
@@ -1840,7 +1840,7 @@ namespace ScanBurstPlus
 				frmDatabaseExport d = new frmDatabaseExport(clsGeneral._dbexportname);
 				d.cmdAdd.Visible = false;
 				d.cmdUpdate.Visible = true;
-				d.ShowDialog();
+				using (d) d.ShowDialog();
 				if (clsGeneral._dbexportstatus == "ExportUpdated")
 				{
 					lvExports.SelectedItems[0].Text = clsGeneral._dbexportname;

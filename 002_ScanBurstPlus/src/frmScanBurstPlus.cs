@@ -388,7 +388,7 @@ namespace ScanBurstPlus
 		{
 			frmExit f;
 			f = new frmExit(_pe.ProcessBusyStatus);
-			f.ShowDialog();
+			using (f) f.ShowDialog();
 		}
 
 		private void frmScanBurstPlus_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -617,8 +617,11 @@ namespace ScanBurstPlus
 				LoadUserOptions();
                 // LoadUserOptions has just reselected the saved watch-folder job. A new engine is
                 // then built from the saved settings.
-                ComboBoxItem cb2 = (ComboBoxItem)cbWFolderJob.SelectedItem;
-                cbvalue = cb2.Value();
+                if (cbWFolderJob.SelectedItem != null)
+                {
+                    ComboBoxItem cb2 = (ComboBoxItem)cbWFolderJob.SelectedItem;
+                    cbvalue = cb2.Value();
+                }
                 _pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, cbvalue);
 				clsGeneral.ShowInformation("Options updated successfully.");
 			}
@@ -739,7 +742,7 @@ namespace ScanBurstPlus
 			f = new frmJob();
 			f.cmdJobAdd.Visible = true;
 			f.cmdUpdate.Visible = false;
-			f.ShowDialog();
+			using (f) f.ShowDialog();
 			LoadJobList();
 		}
 
@@ -887,17 +890,13 @@ namespace ScanBurstPlus
 
 			if (clsGeneral.ShowWarningQuestion("Delete scan job: " + lvJobs.SelectedItems[0].Text + "?" + Environment.NewLine + "Job will be permanently removed. Current batches with this job setting may fail."))
 			{
-				// Update the job list
+				// Update the job list. Count stays: it numbers the next job's section.
 				sPath = clsGeneral.AddSlash(System.Windows.Forms.Application.StartupPath) + "joblist.ini";
-				iCount = Convert.ToInt16(INIWrapper.GetINIValue(sPath, "Jobs", "Count"));
-				iCount = iCount - 1;
-				INIWrapper.WriteINIValue(sPath, "Jobs", "Count", iCount.ToString());
 
 				// Delete the job file
 				sJobName = clsGeneral.AddSlash(System.Windows.Forms.Application.StartupPath) + lvJobs.SelectedItems[0].Tag.ToString() + ".ini";
 				// Passing a null key and a null value removes the job's section from joblist.ini.
-				// The section name is taken from the hidden third column, whose width is 0. The
-				// Count value was already decremented above, whether or not the section exists.
+				// The section name is taken from the hidden third column, whose width is 0.
 				INIWrapper.WriteINIValue(sPath, lvJobs.SelectedItems[0].SubItems[2].Text, null, null);
 				System.IO.FileInfo fi = new System.IO.FileInfo(sJobName);
 				fi.Delete();
@@ -1065,8 +1064,8 @@ namespace ScanBurstPlus
 		private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Refreshing is paused while the menu is open, because the refresh clears lvBatches
-			// and would drop the selection the menu items act on. Each action handler restarts the
-			// timer afterwards.
+			// and would drop the selection the menu items act on. Each action handler, or the
+			// menu's Closed event when no item is chosen, restarts the timer afterwards.
 			tmRefreshBatchList.Stop();
 			if (lvBatches.SelectedItems.Count > 0)
 			{
@@ -1094,6 +1093,15 @@ namespace ScanBurstPlus
 
 		}
 
+		private void contextMenuStrip1_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+		{
+			// Closed without an item chosen: no action handler restarts the timer.
+			if (e.CloseReason != ToolStripDropDownCloseReason.ItemClicked)
+			{
+				tmRefreshBatchList.Start();
+			}
+		}
+
 		private void lvBatches_DoubleClick(object sender, System.EventArgs e)
 		{
 			// could get object reference error if
@@ -1111,9 +1119,11 @@ namespace ScanBurstPlus
 					ExportBatch();
 					return;
 				}
+				tmRefreshBatchList.Start();
 			} 
 			catch
 			{
+				tmRefreshBatchList.Start();
 				return;
 			}
 
@@ -1155,7 +1165,7 @@ namespace ScanBurstPlus
 			}
 			frmScanInterface f;
 			f = new frmScanInterface(true, sJobType, txtWorkingFolder.Text, sGUID, sSheetname);
-			f.ShowDialog();
+			using (f) f.ShowDialog();
 		}
 
 		private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
@@ -1174,7 +1184,7 @@ namespace ScanBurstPlus
 			f.cmdJobAdd.Visible = false;
 			f.cmdUpdate.Visible = true;
 			f.JobID = lvJobs.SelectedItems[0].Tag.ToString();
-			f.ShowDialog();
+			using (f) f.ShowDialog();
 			LoadJobList();
 		}
 
@@ -1215,7 +1225,7 @@ namespace ScanBurstPlus
 			frmLicense f;
 
 			f = new frmLicense();
-			f.ShowDialog();
+			using (f) f.ShowDialog();
 		}
 
 		private void cmdApplyWorkingFolder_Click(object sender, System.EventArgs e)
@@ -1230,9 +1240,10 @@ namespace ScanBurstPlus
 
 			try
 			{
-				// The folder is stored with a trailing slash. The running engine keeps the path it
-				// was built with.
-				INIWrapper.WriteINIValue(clsGeneral.AddSlash(System.Windows.Forms.Application.StartupPath) + "admin.ini","Settings","WorkingFolder",clsGeneral.AddSlash(txtWorkingFolder.Text));
+				// The folder is stored with a trailing slash, and a new engine is built with it.
+				txtWorkingFolder.Text = clsGeneral.AddSlash(txtWorkingFolder.Text);
+				INIWrapper.WriteINIValue(clsGeneral.AddSlash(System.Windows.Forms.Application.StartupPath) + "admin.ini","Settings","WorkingFolder",txtWorkingFolder.Text);
+				_pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, cbvalue);
 				clsGeneral.ShowInformation("Working folder updated successfully.");
 			}
 			catch (Exception err)
@@ -1299,7 +1310,7 @@ namespace ScanBurstPlus
             else
             {
                 frmPassword f = new frmPassword();
-                f.ShowDialog();
+                using (f) f.ShowDialog();
 
                 // frmPassword decides the outcome through the static AdministratorMode flag. Only
                 // when that flag is set do the admin tab and panel open.
@@ -1456,7 +1467,7 @@ namespace ScanBurstPlus
             if (chScanFromFolder.Checked)
             {
                 frmScanInterface f = new frmScanInterface(txtScanFromFolder.Text, cbi.Value(), txtWorkingFolder.Text, chInterface.Checked);
-                f.ShowDialog();
+                using (f) f.ShowDialog();
             }
             else
             {
@@ -1464,7 +1475,7 @@ namespace ScanBurstPlus
                 try
                 {
                     frmScanInterface f = new frmScanInterface(cbi.Value(), txtWorkingFolder.Text, chInterface.Checked);
-                    f.ShowDialog();
+                    using (f) f.ShowDialog();
                 }
                 catch (Exception err)
                 {
@@ -1481,7 +1492,7 @@ namespace ScanBurstPlus
         private void button1_Click(object sender, EventArgs e)
         {
             frmScannerSettings f = new frmScannerSettings();
-            f.ShowDialog();
+            using (f) f.ShowDialog();
         }
 	}
 }

@@ -341,7 +341,7 @@ namespace ScanBurstPlus
                         FNI.cmdAccept.Enabled = false;
                     }
                    
-                    FNI.ShowDialog();
+                    using (FNI) FNI.ShowDialog();
 
                     // 1 accepts, 2 adds more pages by calling this method again, and 3 discards.
                     // The window closes only if accepting succeeds.
@@ -385,7 +385,7 @@ namespace ScanBurstPlus
                         FNI.cmdAccept.Enabled = false;
                     }
                    
-                    FNI.ShowDialog();
+                    using (FNI) FNI.ShowDialog();
 
                     switch (clsGeneral.NoInterfaceResponse)
                     {
@@ -641,7 +641,7 @@ namespace ScanBurstPlus
                     FNI.cmdAccept.Enabled = false;
                 }
                    
-                FNI.ShowDialog();
+                using (FNI) FNI.ShowDialog();
 
                 switch (clsGeneral.NoInterfaceResponse)
                 {
@@ -705,7 +705,7 @@ namespace ScanBurstPlus
                     FNI.cmdAccept.Enabled = false;
                 }
                    
-                FNI.ShowDialog();
+                using (FNI) FNI.ShowDialog();
 
                 switch (clsGeneral.NoInterfaceResponse)
                 {

@@ -24,7 +24,7 @@ namespace ScanBurstPlus.Tests
 			engine = new ProcessEngine(Application.StartupPath, work, "", false, "");
 			Ui.Run(body);
 			// No error shown on the way: the only messages are the jobs' confirmations.
-			Assert.All(Ui.Messages, m => Assert.EndsWith(" has been added successfully.", m));
+			Assert.All(Ui.Messages, m => Assert.Matches(" has been (added|updated) successfully\\.$", m));
 		}
 
 		/// <summary>Saves a job as frmJob does (Job.SaveJob) and returns its ID.</summary>
@@ -112,6 +112,8 @@ namespace ScanBurstPlus.Tests
 				noQc.Barcodes.Add("INV-*");
 				string a = Batch(NewJob(qc), "XYZ-0001", null, null, "INV-0001", "inv-0002", null);
 				string b = Batch(NewJob(noQc), "XYZ-0002");
+				string ends = Batch(NewJob(noQc), "XYZ-0003", null, "INV-0003");
+				string single = Batch(NewJob(noQc), "XYZ-0004", "INV-0004", "INV-0005");
 				Ui.Pass(engine);
 				// Page 1 read a barcode no pattern matches (2) and is fixed to 1 as page 2 goes on;
 				// the match on page 4 ends page 3 (3); page 4 is single (4) as page 5 starts again
@@ -124,6 +126,10 @@ namespace ScanBurstPlus.Tests
 				// A one-page batch is one single-page document, and without QC it goes to export.
 				Assert.Equal("4", Split(b, 1));
 				Assert.Equal("Ready for Image Export", Status("2"));
+				// Page 1 with an unmatched barcode starts the document that page 2 ends, and is
+				// alone when page 2 is.
+				Assert.Equal("1,3,4", Split(ends, 3));
+				Assert.Equal("4,4,4", Split(single, 3));
 				Assert.NotNull(INIWrapper.GetINIValue(Ini(b), "BARCODE DETECTION", "Completed"));
 			});
 		}
@@ -186,7 +192,7 @@ namespace ScanBurstPlus.Tests
 		{
 			Engine(() =>
 			{
-				var job = new Job { ManualExport = true, NameOnPrefix = true, NameOnPrefixValue = "IN: A/B" };
+				var job = new Job { ManualExport = true, ExportImages = true, NameOnPrefix = true, NameOnPrefixValue = "IN: A/B" };
 				job.ExportImagesFolder = work + "out/";
 				Directory.CreateDirectory(job.ExportImagesFolder);
 				string guid = Batch(NewJob(job), new string[1]);
@@ -209,7 +215,8 @@ namespace ScanBurstPlus.Tests
 		{
 			Engine(() =>
 			{
-				var job = new Job { DoNotSplit = false, SplitOnPages = true, SplitOnPagesPageCount = 1, NameOnGuid = true, CustomIndex1Enabled = true, CustomIndex1Name = "Customer" };
+				var job = new Job { DoNotSplit = false, SplitOnBarcode = true, ExportImages = true, ExportSinglePages = true, NameOnGuid = true, CustomIndex1Enabled = true, CustomIndex1Name = "Customer" };
+				job.Barcodes.Add("INV*");
 				job.ExportImagesFolder = work + "out/";
 				Directory.CreateDirectory(job.ExportImagesFolder);
 				Directory.CreateDirectory(work + "data/");
@@ -221,11 +228,12 @@ namespace ScanBurstPlus.Tests
 					job.AgentCreateDates.Add("today");
 					job.AgentData1.Add(work + "data/");
 					job.AgentData2.Add("." + enabled);
-					job.AgentData3.Add("|GUID|;|SCAN_JOB_NAME|;|SCAN_INDEX_1_NAME|=|SCAN_INDEX_1_VALUE|;|DOCUMENT_IMAGE_LIST|;|DOCUMENT_PAGE_COUNT|;|ORIGINAL_FILE_NAME||NL||DATA_EXPORT_PATH|");
+					job.AgentData3.Add("|GUID|;|SCAN_JOB_NAME|;|SCAN_INDEX_1_NAME|=|SCAN_INDEX_1_VALUE|;|DOCUMENT_IMAGE_LIST|;|DOCUMENT_IMAGE_LIST_NUMBERED|;|DOCUMENT_PAGE_COUNT|;|BARCODES_DETECTED|;|ORIGINAL_FILE_NAME||NL||DATA_EXPORT_PATH|");
 				}
 				// A database agent (OleDb through FENTETOR.ADO) cannot run here: Mono has no OLE DB.
 				clsGeneral._scanindex1 = "ACME";
-				string guid = Batch(NewJob(job), null, null);
+				// Split List 1,3,1,3, held in the INI as 1,2,4,3: page 3's mark is written last.
+				string guid = Batch(NewJob(job), "INV0001", null, "INV0002", null);
 				Passes(4);
 				Assert.Equal("Export Complete", Status("1"));
 				string[] files = Directory.GetFiles(work + "data/").OrderBy(f => f).ToArray();
@@ -234,9 +242,20 @@ namespace ScanBurstPlus.Tests
 				{
 					Assert.StartsWith(work + "data/" + guid + "_", files[doc - 1]);
 					Assert.EndsWith(".Yes", files[doc - 1]);
-					string page = INIWrapper.GetINIValue(Ini(guid), "Batch List", doc.ToString());
-					Assert.Equal(guid + ";" + job.JobName + ";Customer=ACME;" + guid + "_" + doc + ".TIF;1;" + page + Environment.NewLine + work + "data/", File.ReadAllText(files[doc - 1]));
+					string page = INIWrapper.GetINIValue(Ini(guid), "Batch List", (2 * doc - 1).ToString());
+					string images = guid + "_" + doc + "_1.TIF, " + guid + "_" + doc + "_2.TIF";
+					string numbered = "1 = " + guid + "_" + doc + "_1.TIF, 2 = " + guid + "_" + doc + "_2.TIF";
+					Assert.Equal(guid + ";" + job.JobName + ";Customer=ACME;" + images + ";" + numbered + ";2;INV000" + doc + "|;" + page + Environment.NewLine + work + "data/", File.ReadAllText(files[doc - 1]));
 				}
+				// A job that exports no images, and so has no export folder, has no image names.
+				job.ExportImages = false;
+				job.ExportImagesFolder = "";
+				job.UpdateJob();
+				string none = Batch(job.JobID, new string[1]);
+				Passes(3);
+				Assert.Equal("Export Complete", Status("2"));
+				string text = File.ReadAllText(Directory.GetFiles(work + "data/", none + "_*").Single());
+				Assert.StartsWith(none + ";" + job.JobName + ";Customer=ACME;;;1;;", text);
 			});
 		}
 
@@ -267,12 +286,20 @@ namespace ScanBurstPlus.Tests
 				Assert.Empty(Directory.GetFiles(watch));
 				// The batch is taken up in the same pass.
 				Assert.Equal("Ready for Split On Page Count", Status("1"));
-				File.WriteAllText(Path.Combine(watch, "notes.txt"), "not an image");
+				string[] others = { "notes.txt", "a.doc", "b.pdf", "c.xml" };
+				foreach (string other in others)
+				{
+					File.WriteAllText(Path.Combine(watch, other), "not an image");
+				}
 				Ui.Pass(engine);
-				Assert.True(File.Exists(Path.Combine(watch, "notes.txt")));
 				Assert.Single(INIWrapper.GetINISectionNames("BatchFile.ini"));
-				// The batch begun for it was discarded: only the first batch and the watch folder remain.
+				// The batch begun for them was discarded: only the first batch and the watch folder remain.
 				Assert.Equal(2, Directory.GetDirectories(work).Length);
+				// An image among them is taken all the same, and they stay.
+				Page(Path.Combine(watch, "single.png"), null);
+				Ui.Pass(engine);
+				Assert.Equal("1", INIWrapper.GetINIValue("BatchFile.ini", "2", "PAGES"));
+				Assert.Equal(others.OrderBy(n => n), Directory.GetFiles(watch).Select(Path.GetFileName).OrderBy(n => n));
 			});
 		}
 

@@ -168,7 +168,12 @@ namespace ScanBurstPlus.Tests
 			Type(main, "txtWorkingFolder", other);
 			Ui.Get<NumericUpDown>(main, "nudPurgeInterval").Value = 7;
 			Ui.Get<ComboBox>(main, "cboDaysHoursMinutes").SelectedIndex = 1;
+			ProcessEngine engine = Ui.Get<ProcessEngine>(main, "_pe");
 			Ui.Run(() => { Ui.Click(main, "cmdApplyWorkingFolder"); Ui.Click(main, "cmdPurgeApply"); });
+			// Scanning and the batch actions read the box, and the engine is built on it again.
+			Assert.Equal(other + "/", Ui.Get<TextBox>(main, "txtWorkingFolder").Text);
+			Assert.NotSame(engine, Ui.Get<ProcessEngine>(main, "_pe"));
+			Assert.Equal(other + "/", Ui.Get<string>(Ui.Get<ProcessEngine>(main, "_pe"), "_WorkingFolder"));
 			Assert.Equal(new[] { "Working folder updated successfully.", "Purge settings updated successfully." }, Ui.Messages.GetRange(2, 2));
 			Assert.Equal(new[] { other + "/", "7", "Hours" }, new[] { INIWrapper.GetINIValue(admin, "Settings", "WorkingFolder"),
 				INIWrapper.GetINIValue(admin, "Settings", "PurgeInterval"), INIWrapper.GetINIValue(admin, "Settings", "PurgePeriod") });
@@ -193,8 +198,10 @@ namespace ScanBurstPlus.Tests
 			EnterAdminMode(main, "pass");
 			Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = 1;
 			var jobs = Ui.Get<ListView>(main, "lvJobs");
-			Ui.Run(() => Ui.Click(main, "cmdAddJob"), f => { Type(f, "txtJobName", "Invoices"); Ui.Click(f, "cmdJobAdd"); });
+			Form dialog = null;
+			Ui.Run(() => Ui.Click(main, "cmdAddJob"), f => { dialog = f; Type(f, "txtJobName", "Invoices"); Ui.Click(f, "cmdJobAdd"); });
 			Assert.Equal("Invoices has been added successfully.", Ui.Messages[1]);
+			Assert.True(dialog.IsDisposed);
 			Assert.Equal("Invoices", jobs.Items[0].Text);
 			Assert.Equal("Invoices", Ui.Get<ComboBox>(main, "cbJobs").Text);
 			string id = (string)jobs.Items[0].Tag;
@@ -204,20 +211,26 @@ namespace ScanBurstPlus.Tests
 			Ui.Run(() => Ui.Call(main, "lvJobs_DoubleClick", jobs, EventArgs.Empty), f =>
 			{
 				shown = Ui.Get<TextBox>(f, "txtJobName").Text;
+				Type(f, "txtJobName", "Letters");
 				Ui.Get<RadioButton>(f, "rbSplitOnPageCount").Checked = true;
 				Ui.Get<NumericUpDown>(f, "nudSplitPageCount").Value = 3;
 				Ui.Click(f, "cmdUpdate");
 			});
 			Assert.Equal("Invoices", shown);
-			Assert.Equal("Invoices has been updated successfully.", Ui.Messages[2]);
+			Assert.Equal("Letters has been updated successfully.", Ui.Messages[2]);
 			var job = new Job(id);
 			Assert.True(job.SplitOnPages && !job.DoNotSplit && job.SplitOnPagesPageCount == 3);
+			// The new name shows in the lists; the job keeps its number.
+			Assert.Equal(new[] { "Letters", "Letters", "1" }, new[] { jobs.Items[0].Text, Ui.Get<ComboBox>(main, "cbJobs").Text, INIWrapper.GetINIValue(Dir + id + ".ini", "Identification", "Number") });
+			Ui.Run(() => Ui.Click(main, "cmdAddJob"), f => { Type(f, "txtJobName", "Post"); Ui.Click(f, "cmdJobAdd"); });
 			jobs.Items[0].Selected = true;
 			Ui.Run(() => Ui.Click(main, "cmdDeleteJob"));
-			Assert.StartsWith("Delete scan job: Invoices?", Ui.Messages[3]);
-			Assert.Empty(jobs.Items);
+			Assert.StartsWith("Delete scan job: Letters?", Ui.Messages[4]);
 			Assert.False(File.Exists(Dir + id + ".ini"));
-			Assert.Equal("0", INIWrapper.GetINIValue(Dir + "joblist.ini", "Jobs", "Count"));
+			// A job added after a deletion takes a new number and leaves the others be.
+			Ui.Run(() => Ui.Click(main, "cmdAddJob"), f => { Type(f, "txtJobName", "Orders"); Ui.Click(f, "cmdJobAdd"); });
+			Assert.Equal(new[] { "Post", "Orders" }, new[] { jobs.Items[0].Text, jobs.Items[1].Text });
+			Assert.Equal("3", INIWrapper.GetINIValue(Dir + "joblist.ini", "Jobs", "Count"));
 			Shut(main);
 		}
 
@@ -252,11 +265,16 @@ namespace ScanBurstPlus.Tests
 			Ui.Run(() => watch.Checked = true);
 			Assert.Equal("Watch folder cannot be set without a job.", Ui.Messages[0]);
 			Assert.False(watch.Checked);
+			ProcessEngine engine = Ui.Get<ProcessEngine>(main, "_pe");
+			Ui.Click(main, "tabStripButton2");
+			Ui.Run(() => Ui.Click(main, "cmdApply"));
+			Assert.Equal("Options updated successfully.", Ui.Messages[1]);
+			Assert.NotSame(engine, Ui.Get<ProcessEngine>(main, "_pe"));
 			Shut(main);
 			string id = SaveJob(new Job { JobName = "Post" });
 			main = Open();
 			Ui.Click(main, "tabStripButton2");
-			ProcessEngine engine = Ui.Get<ProcessEngine>(main, "_pe");
+			engine = Ui.Get<ProcessEngine>(main, "_pe");
 			Ui.Get<CheckBox>(main, "chScanFromFolder").Checked = true;
 			Ui.Run(() => Ui.Click(main, "cmdApply"));
 			Ui.Get<CheckBox>(main, "chWatchFolder").Checked = true;
@@ -265,7 +283,7 @@ namespace ScanBurstPlus.Tests
 			Type(main, "txtWatchFolder", work + "watch/");
 			Ui.Get<CheckBox>(main, "chInterface").Checked = true;
 			Ui.Run(() => Ui.Click(main, "cmdApply"));
-			Assert.Equal(new[] { "Please specify a scan folder.", "Please specify a watch folder.", "Options updated successfully." }, Ui.Messages.GetRange(2, 3));
+			Assert.Equal(new[] { "Please specify a scan folder.", "Please specify a watch folder.", "Options updated successfully." }, Ui.Messages.GetRange(3, 3));
 			Assert.NotSame(engine, Ui.Get<ProcessEngine>(main, "_pe"));
 			Shut(main);
 			main = Open();
@@ -317,6 +335,19 @@ namespace ScanBurstPlus.Tests
 			Ui.Run(() => Ui.Click(main, "exportBatchToolStripMenuItem"));
 			Assert.Equal(new[] { "Reset this batch?", "Discard this batch?", "Export this batch?" }, Ui.Messages.GetRange(1, 3));
 			Assert.Equal(new[] { "Ready for Image Export", "OK" }, new[] { INIWrapper.GetINIValue(batchFile, manual, "STATUS"), INIWrapper.GetINIValue(batchFile, manual, "MANUALEXPORT") });
+			// The menu closed with no item chosen, or a double-click on a row that opens nothing,
+			// lets the list refresh (and the engine start) again.
+			var timer = Ui.Get<Timer>(main, "tmRefreshBatchList");
+			var menu = Ui.Get<ContextMenuStrip>(main, "contextMenuStrip1");
+			menu.Show(list, new Point(5, 5));
+			Assert.False(timer.Enabled);
+			menu.Close(ToolStripDropDownCloseReason.Keyboard);
+			Assert.True(timer.Enabled);
+			Ui.Click(main, "cmdRefresh");
+			list.Items[0].Selected = true;
+			timer.Stop();
+			Ui.Call(main, "lvBatches_DoubleClick", list, EventArgs.Empty);
+			Assert.True(timer.Enabled);
 			Shut(main);
 		}
 
