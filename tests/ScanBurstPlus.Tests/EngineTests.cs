@@ -254,6 +254,7 @@ namespace ScanBurstPlus.Tests
 				string none = Batch(job.JobID, new string[1]);
 				Passes(3);
 				Assert.Equal("Export Complete", Status("2"));
+				Assert.Empty(Directory.GetFiles(Application.StartupPath, none + "*"));
 				string text = File.ReadAllText(Directory.GetFiles(work + "data/", none + "_*").Single());
 				Assert.StartsWith(none + ";" + job.JobName + ";Customer=ACME;;;1;;", text);
 			});

@@ -343,8 +343,9 @@ namespace ScanBurstPlus.Tests
 			Assert.False(timer.Enabled);
 			menu.Close(ToolStripDropDownCloseReason.Keyboard);
 			Assert.True(timer.Enabled);
+			string done = MakeBatch(work, id, "Export Complete");
 			Ui.Click(main, "cmdRefresh");
-			list.Items[0].Selected = true;
+			list.FindItemWithText(done).Selected = true;
 			timer.Stop();
 			Ui.Call(main, "lvBatches_DoubleClick", list, EventArgs.Empty);
 			Assert.True(timer.Enabled);
