@@ -880,7 +880,6 @@ namespace ScanBurstPlus
 		private void cmdDeleteJob_Click(object sender, System.EventArgs e)
 		{
 			string sPath = "";
-			int iCount = 0;
 			string sJobName = "";
             
             if (lvJobs.SelectedItems.Count == 0)
