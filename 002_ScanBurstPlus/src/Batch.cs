@@ -82,7 +82,7 @@ namespace ScanBurstPlus
                 INIWrapper.WriteINIValue(fullFileName_INI, BatchNumber, "STATUS", "Ready for Barcode Detection");
                 
                 //Actualize Batch.ini
-                INIWrapper.WriteINIValue(_WorkingFolder + guid + "\\" + guid + ".ini", "RESET BATCH", "Completed", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                INIWrapper.WriteINIValue(_WorkingFolder + guid + "\\" + guid + ".ini", "RESET BATCH", "Completed", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
                 return true;
             }
@@ -111,7 +111,7 @@ namespace ScanBurstPlus
                 INIWrapper.WriteINIValue(fullFileName_INI, BatchNumber, "MANUALEXPORT", "OK");
 
                 //Actualize Batch.ini
-                INIWrapper.WriteINIValue(_WorkingFolder + guid + "\\" + guid + ".ini", "MANUAL EXPORT", "Completed", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                INIWrapper.WriteINIValue(_WorkingFolder + guid + "\\" + guid + ".ini", "MANUAL EXPORT", "Completed", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
                 return true;
             }

@@ -1141,6 +1141,12 @@ namespace ScanBurstPlus
                 INIWrapper.WriteINIValue(fname, "ImageExport", "ExportSinglePages", _ExportSinglePages.ToString());
 
                 intCount = Convert.ToInt32(INIWrapper.GetINIValue(fname, "Identification", "Number"));
+                // The watch-folder job is saved by its name, so a rename carries it along.
+                String usersettings = clsGeneral.AddSlash(_startuppath) + "UserSettings.ini";
+                if (INIWrapper.GetINIValue(usersettings, "Default Options", "WFolderJob") == INIWrapper.GetINIValue(fname, "Identification", "Name"))
+                {
+                    INIWrapper.WriteINIValue(usersettings, "Default Options", "WFolderJob", _jobName);
+                }
                 INIWrapper.WriteINIValue(fname, "Identification", "Number", intCount.ToString());
                 INIWrapper.WriteINIValue(fname, "Identification", "Name", _jobName);
                 INIWrapper.WriteINIValue(fname, "Identification", "ID", _jobID);

@@ -490,7 +490,7 @@ namespace ScanBurstPlus
                                         {
                                             INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Ready for Image Export");
                                         }
-                                        INIWrapper.WriteINIValue(BatchIni, "BARCODE DETECTION", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                                        INIWrapper.WriteINIValue(BatchIni, "BARCODE DETECTION", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
                                     }
                                     break;
@@ -592,7 +592,7 @@ namespace ScanBurstPlus
                                         {
                                             INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Ready for Image Export");
                                         }
-                                        INIWrapper.WriteINIValue(BatchIni, "SPLIT ON PAGE COUNT", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                                        INIWrapper.WriteINIValue(BatchIni, "SPLIT ON PAGE COUNT", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                     }
                                     break;
                                 case "READY FOR DO NOT SPLIT PROCEDURE":
@@ -641,7 +641,7 @@ namespace ScanBurstPlus
                                         {
                                             INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Ready for Image Export");
                                         }
-                                        INIWrapper.WriteINIValue(BatchIni, "DO NOT SPLIT PROCEDURE", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                                        INIWrapper.WriteINIValue(BatchIni, "DO NOT SPLIT PROCEDURE", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                     }
                                     break;
                                 case "AWAITING SPLITTING QC":
@@ -1001,7 +1001,7 @@ namespace ScanBurstPlus
 
                                             INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Ready for Data Export");
                                         }
-                                        INIWrapper.WriteINIValue(BatchIni, "IMAGE EXPORT", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                                        INIWrapper.WriteINIValue(BatchIni, "IMAGE EXPORT", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                         // This wait spaces out the next batch's timestamp-based
                                         // names from the ones written here.
                                         System.Threading.Thread.Sleep(1200);
@@ -1147,7 +1147,7 @@ namespace ScanBurstPlus
                                                         // File agent: AgentData1 is the folder, AgentData2
                                                         // the name ending and AgentData3 the template. The
                                                         // name holds the GUID and a timestamp to the second.
-                                                        StreamWriter _Data = File.CreateText(AgentData[i].AgentData1 + Guid + System.DateTime.Now.ToString("_yyyyMMdd_hhmmss") + AgentData[i].AgentData2);
+                                                        StreamWriter _Data = File.CreateText(AgentData[i].AgentData1 + Guid + System.DateTime.Now.ToString("_yyyyMMdd_HHmmss") + AgentData[i].AgentData2);
                                                         _Data.Write(l_AgentDataString);
                                                         _Data.Close();
                                                         // The 1.2 s wait makes the next document of the same
@@ -1217,7 +1217,7 @@ namespace ScanBurstPlus
                                         // Reached only after every agent has run for every
                                         // document.
                                         INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Export Complete");
-                                        INIWrapper.WriteINIValue(BatchIni, "DATA EXPORT", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                                        INIWrapper.WriteINIValue(BatchIni, "DATA EXPORT", "Completed", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                     }
                                     break;
                                 case "EXPORT COMPLETE":

@@ -181,7 +181,7 @@ namespace ScanBurstPlus
                             INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "Job", "ID", _JobID);
                             INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "Batch List Count", "Number", i.ToString());
                             INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "Batch List", i.ToString(), PageIndex.ToString() + "_" + f.Name);
-                            INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "File Creation Dates", i.ToString(), f.LastWriteTime.ToString("yyyy-MM-dd hh:mm:ss"));
+                            INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "File Creation Dates", i.ToString(), f.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss"));
                         }
                     }
                     // The TIFF must be released before the source file can be deleted below.
@@ -389,7 +389,7 @@ namespace ScanBurstPlus
                 INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "INDEX VALUES", "3", clsGeneral._scanindex3);
                 INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "INDEX VALUES", "4", clsGeneral._scanindex4);
                 INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "INDEX VALUES", "5", clsGeneral._scanindex5);
-                INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "BATCH CREATED", "Completed", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "BATCH CREATED", "Completed", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
 
                 return true;

@@ -8,7 +8,7 @@ namespace ScanBurstPlus
     /// <summary>
     /// Exit dialog. Exit raises m_ExitAppCalled; RefreshList in the main window then stops
     /// restarting the engine and, once it is idle, raises m_OKtoExit, which tmWait waits for
-    /// before the application ends.
+    /// before it closes and the main window ends the application.
     /// </summary>
     public class frmExit : System.Windows.Forms.Form
     {
@@ -45,12 +45,9 @@ namespace ScanBurstPlus
             if (clsAppSettings.m_OKtoExit)
             {
                 tmWait.Stop();
-                // The main window's FormClosing lets the close through only with this flag set.
+                // The main window ends the program once this dialog has closed with this flag set;
+                // its FormClosing then lets the close through.
                 clsAppSettings._CalledFromExitForm = true;
-                // Under Mono, Application.Exit called straight from this modal dialog's loop ends
-                // only that loop and the program keeps running without windows. Queued behind the
-                // dialog's close, it reaches the main message loop.
-                BeginInvoke(new MethodInvoker(Application.Exit));
                 Close();
             }
         }

@@ -389,6 +389,10 @@ namespace ScanBurstPlus
 			frmExit f;
 			f = new frmExit(_pe.ProcessBusyStatus);
 			using (f) f.ShowDialog();
+			// Under Mono, Application.Exit run inside a modal dialog's loop ends only that loop;
+			// queued here, it runs in the main loop, also when called from FormClosing.
+			if (clsAppSettings._CalledFromExitForm)
+				BeginInvoke(new MethodInvoker(Application.Exit));
 		}
 
 		private void frmScanBurstPlus_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -1064,7 +1068,8 @@ namespace ScanBurstPlus
 		{
 			// Refreshing is paused while the menu is open, because the refresh clears lvBatches
 			// and would drop the selection the menu items act on. Each action handler, or the
-			// menu's Closed event when no item is chosen, restarts the timer afterwards.
+			// menu's Closed event when no item is chosen or no row is selected, restarts the timer
+			// afterwards.
 			tmRefreshBatchList.Stop();
 			if (lvBatches.SelectedItems.Count > 0)
 			{
@@ -1094,8 +1099,9 @@ namespace ScanBurstPlus
 
 		private void contextMenuStrip1_Closed(object sender, ToolStripDropDownClosedEventArgs e)
 		{
-			// Closed without an item chosen: no action handler restarts the timer.
-			if (e.CloseReason != ToolStripDropDownCloseReason.ItemClicked)
+			// Closed without an item chosen, or with no row selected (the actions then return
+			// before their own restart): no action handler restarts the timer.
+			if (e.CloseReason != ToolStripDropDownCloseReason.ItemClicked || lvBatches.SelectedItems.Count == 0)
 			{
 				tmRefreshBatchList.Start();
 			}
@@ -1133,6 +1139,8 @@ namespace ScanBurstPlus
 			tmRefreshBatchList.Stop();
 			if (lvBatches.SelectedItems.Count == 0)
 			{
+				// No row to act on: the list refreshes again.
+				tmRefreshBatchList.Start();
 				return;
 			}
 			if (lvBatches.SelectedItems[0].SubItems[4].Text.ToUpper() != "AWAITING SPLITTING QC")
@@ -1197,6 +1205,8 @@ namespace ScanBurstPlus
 			tmRefreshBatchList.Stop();
 			if (lvBatches.SelectedItems.Count == 0)
 			{
+				// No row to act on: the list refreshes again.
+				tmRefreshBatchList.Start();
 				return;
 			}
 			if (lvBatches.SelectedItems[0].SubItems[4].Text.ToUpper() != "AWAITING MANUAL EXPORT")

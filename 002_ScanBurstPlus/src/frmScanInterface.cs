@@ -892,7 +892,7 @@ namespace ScanBurstPlus
                                         ".ini" , 
                                         "SPLITTING QC", 
                                         "Completed", 
-                                        DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                                        DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             this.Close();
         }
 

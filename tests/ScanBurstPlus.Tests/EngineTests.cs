@@ -247,6 +247,11 @@ namespace ScanBurstPlus.Tests
 					string numbered = "1 = " + guid + "_" + doc + "_1.TIF, 2 = " + guid + "_" + doc + "_2.TIF";
 					Assert.Equal(guid + ";" + job.JobName + ";Customer=ACME;" + images + ";" + numbered + ";2;INV000" + doc + "|;" + page + Environment.NewLine + work + "data/", File.ReadAllText(files[doc - 1]));
 				}
+				// Times are stamped, and data files named, on a 24-hour clock.
+				foreach (string stamp in new[] { INIWrapper.GetINIValue(Ini(guid), "BATCH CREATED", "Completed"), INIWrapper.GetINIValue(Ini(guid), "DATA EXPORT", "Completed"), Path.GetFileNameWithoutExtension(files[0]).Substring(guid.Length + 1) })
+				{
+					Assert.InRange(DateTime.Now - DateTime.ParseExact(stamp, new[] { "yyyy-MM-dd HH:mm:ss", "yyyyMMdd_HHmmss" }, null, System.Globalization.DateTimeStyles.None), TimeSpan.Zero, TimeSpan.FromMinutes(5));
+				}
 				// A job that exports no images, and so has no export folder, has no image names.
 				job.ExportImages = false;
 				job.ExportImagesFolder = "";

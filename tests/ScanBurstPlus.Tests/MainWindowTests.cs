@@ -207,6 +207,7 @@ namespace ScanBurstPlus.Tests
 			string id = (string)jobs.Items[0].Tag;
 			Assert.True(new Job(id).DoNotSplit);
 			jobs.Items[0].Selected = true;
+			INIWrapper.WriteINIValue(Dir + "UserSettings.ini", "Default Options", "WFolderJob", "Invoices");
 			string shown = null;
 			Ui.Run(() => Ui.Call(main, "lvJobs_DoubleClick", jobs, EventArgs.Empty), f =>
 			{
@@ -220,8 +221,8 @@ namespace ScanBurstPlus.Tests
 			Assert.Equal("Letters has been updated successfully.", Ui.Messages[2]);
 			var job = new Job(id);
 			Assert.True(job.SplitOnPages && !job.DoNotSplit && job.SplitOnPagesPageCount == 3);
-			// The new name shows in the lists; the job keeps its number.
-			Assert.Equal(new[] { "Letters", "Letters", "1" }, new[] { jobs.Items[0].Text, Ui.Get<ComboBox>(main, "cbJobs").Text, INIWrapper.GetINIValue(Dir + id + ".ini", "Identification", "Number") });
+			// The new name shows in the lists and stays the watch-folder job; the job keeps its number.
+			Assert.Equal(new[] { "Letters", "Letters", "Letters", "1" }, new[] { jobs.Items[0].Text, Ui.Get<ComboBox>(main, "cbJobs").Text, INIWrapper.GetINIValue(Dir + "UserSettings.ini", "Default Options", "WFolderJob"), INIWrapper.GetINIValue(Dir + id + ".ini", "Identification", "Number") });
 			Ui.Run(() => Ui.Click(main, "cmdAddJob"), f => { Type(f, "txtJobName", "Post"); Ui.Click(f, "cmdJobAdd"); });
 			jobs.Items[0].Selected = true;
 			Ui.Run(() => Ui.Click(main, "cmdDeleteJob"));
@@ -343,6 +344,15 @@ namespace ScanBurstPlus.Tests
 			Assert.False(timer.Enabled);
 			menu.Close(ToolStripDropDownCloseReason.Keyboard);
 			Assert.True(timer.Enabled);
+			// So does an action chosen with no row selected, as after a refresh.
+			list.SelectedItems.Clear();
+			foreach (string action in new[] { "resetBatchToolStripMenuItem", "exportBatchToolStripMenuItem" })
+			{
+				menu.Show(list, new Point(5, 5));
+				menu.Close(ToolStripDropDownCloseReason.ItemClicked);
+				Ui.Click(main, action);
+				Assert.True(timer.Enabled);
+			}
 			string done = MakeBatch(work, id, "Export Complete");
 			Ui.Click(main, "cmdRefresh");
 			list.FindItemWithText(done).Selected = true;
@@ -391,7 +401,7 @@ namespace ScanBurstPlus.Tests
 			Ui.Run(() => Ui.Click(main, "exitToolStripMenuItem"), f => Ui.Click(f, "cmdExit"));
 			// frmExit closes once a batch list refresh has found the engine idle.
 			Assert.True(clsAppSettings.m_ExitAppCalled && clsAppSettings.m_OKtoExit && clsAppSettings._CalledFromExitForm);
-			// Application.Exit, queued by frmExit behind its close, closes the window.
+			// Application.Exit, queued by the main window once frmExit has closed, closes the window.
 			Assert.True(Ui.Wait(() => !main.Visible, 5));
 			Shut(main);
 		}
