@@ -179,6 +179,23 @@ namespace ScanBurstPlus
         }
 
         /// <summary>
+        /// The batch's Split List in page order. Its keys are not guaranteed to be in page order in
+        /// the INI file, for example after single keys were rewritten. The numeric sort puts
+        /// "10=..." after "9=..." and not after "1=...". The sort is applied to the whole
+        /// "page=code" strings.
+        /// </summary>
+        private StringCollection GetSortedSplitList(string BatchIni)
+        {
+            StringCollection _SplitList = INIWrapper.GetINISection(BatchIni, "Split List");
+            string[] _sortArray = new string[_SplitList.Count];
+            _SplitList.CopyTo(_sortArray, 0);
+            Array.Sort(_sortArray, new NumericComparer());
+            _SplitList.Clear();
+            _SplitList.AddRange(_sortArray);
+            return _SplitList;
+        }
+
+        /// <summary>
         /// Returns the page count of document number l_number, counting pages from its 1 or 4
         /// marker up to the next one. Entries before the first start marker belong to document 0
         /// and are never counted. Example: for 1,2,3,4, document 1 has 3 pages and document 2 has 1
@@ -471,13 +488,14 @@ namespace ScanBurstPlus
                                         // Page 1 was forced to 1 above and may have been rewritten
                                         // from the match list, so it is fixed here from page 2. If
                                         // page 2 continues or ends a document, page 1 starts it.
-                                        if (INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "2" || INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "3")
+                                        string l_Page2 = INIWrapper.GetINIValue(BatchIni, "Split List", "2");
+                                        if (l_Page2 == "2" || l_Page2 == "3")
                                         {
                                             INIWrapper.WriteINIValue(BatchIni, "Split List", "1", "1");
                                         }
                                         // If page 2 starts its own document, or is one page on its
                                         // own, page 1 is a single-page document (4).
-                                        if (INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "1" || INIWrapper.GetINIValue(BatchIni, "Split List", "2") == "4")
+                                        if (l_Page2 == "1" || l_Page2 == "4")
                                         {
                                             INIWrapper.WriteINIValue(BatchIni, "Split List", "1", "4");
                                         }
@@ -700,29 +718,8 @@ namespace ScanBurstPlus
                                         {
                                             TiffManager _TiffManager = new TiffManager();
 
-                                            // Split List keys are not guaranteed to be in page
-                                            // order in the INI file, for example after single keys
-                                            // were rewritten. The numeric sort puts "10=..." after
-                                            // "9=..." and not after "1=...". The sort is applied
-                                            // to the whole "page=code" strings.
-                                            StringCollection _SplitList = INIWrapper.GetINISection(BatchIni, "Split List");
-                                            //lets try and sort numerically first
+                                            StringCollection _SplitList = GetSortedSplitList(BatchIni);
                                             _NewSplitList = new ArrayList();
-                                            string[] _sortArray = new string[_SplitList.Count];
-                                            int _sortArraycounter = 0;
-                                            foreach (string _split in _SplitList)
-                                            {
-                                                string _sortnumber = _split;
-                                                _sortArray[_sortArraycounter] = _sortnumber;
-                                                _sortArraycounter++;
-                                            }
-                                            NumericComparer _numericcomparer = new NumericComparer();
-                                            Array.Sort(_sortArray, _numericcomparer);
-                                            _SplitList.Clear();
-                                            for (int cnter = 0; cnter <= (_sortArray.Length - 1); cnter++)
-                                            {
-                                                _SplitList.Add(_sortArray[cnter]);
-                                            }
 
                                             
                                             // Join mode: pages with code 1 or 2 are collected, and
@@ -1039,13 +1036,7 @@ namespace ScanBurstPlus
                                         int l_SplitFilesCount = 0;
                                         string _SplitList2 = "";
                                         string l_ListVal = "";
-                                        StringCollection _SplitList = INIWrapper.GetINISection(BatchIni, "Split List");
-                                        // Sorted into page order, as for image export.
-                                        string[] _sortArray = new string[_SplitList.Count];
-                                        _SplitList.CopyTo(_sortArray, 0);
-                                        Array.Sort(_sortArray, new NumericComparer());
-                                        _SplitList.Clear();
-                                        _SplitList.AddRange(_sortArray);
+                                        StringCollection _SplitList = GetSortedSplitList(BatchIni);
                                         // Counts documents as the number of pages with code 1 or
                                         // 4. Example: 1,2,3,4 gives two documents, so each enabled
                                         // agent runs twice.

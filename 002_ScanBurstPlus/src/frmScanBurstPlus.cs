@@ -1136,13 +1136,12 @@ namespace ScanBurstPlus
 
 		private void SplittingQC()
 		{
-			tmRefreshBatchList.Stop();
+			// With no row to act on, the list goes on refreshing.
 			if (lvBatches.SelectedItems.Count == 0)
 			{
-				// No row to act on: the list refreshes again.
-				tmRefreshBatchList.Start();
 				return;
 			}
+			tmRefreshBatchList.Stop();
 			if (lvBatches.SelectedItems[0].SubItems[4].Text.ToUpper() != "AWAITING SPLITTING QC")
 			{
 				return;
@@ -1202,13 +1201,12 @@ namespace ScanBurstPlus
 
 		private void ExportBatch()
 		{
-			tmRefreshBatchList.Stop();
+			// With no row to act on, the list goes on refreshing.
 			if (lvBatches.SelectedItems.Count == 0)
 			{
-				// No row to act on: the list refreshes again.
-				tmRefreshBatchList.Start();
 				return;
 			}
+			tmRefreshBatchList.Stop();
 			if (lvBatches.SelectedItems[0].SubItems[4].Text.ToUpper() != "AWAITING MANUAL EXPORT")
 			{
 				return;
