@@ -445,9 +445,10 @@ namespace ScanBurstPlus
                                                                   ".ini" , "Batch List");
 
             
-            // Display position passed to each thumbnail, starting at 1. It is not advanced for
-            // pages that fail to load, so the shown numbers stay consecutive.
-            int qq = 1;
+            // Display position passed to each thumbnail, counted on from the thumbnails already in
+            // the panel (1 with a clean panel). It is not advanced for pages that fail to load, so
+            // the shown numbers stay consecutive.
+            int qq = panelThumbnails.Controls.Count + 1;
             foreach (string bl in batchlist)
             {
 

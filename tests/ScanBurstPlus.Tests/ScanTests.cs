@@ -181,12 +181,14 @@ namespace ScanBurstPlus.Tests
 					shown.Add(Thumbs(f).Length);
 					Ui.Click(f, "frmContinue");
 					shown.Add(Thumbs(f).Length);
+					shown.Add(Thumbs(f)[1].ImageNumber);
 					Last(f, "frmAccept");
 				}),
 				Later(f => { shown.Add(Thumbs(f).Length); Last(f, "frmDiscard"); }));
 			Dispose(main);
 
-			Assert.Equal(new[] { 1, 2, 1 }, shown);
+			// The page Continue added is numbered 2.
+			Assert.Equal(new[] { 1, 2, 2, 1 }, shown);
 			Assert.Equal(new[] { "1" }, INIWrapper.GetINISectionNames(BatchFile).Cast<string>());
 			Assert.Equal(job, Batch("JOB"));
 			Assert.Equal("2", Batch("PAGES"));
