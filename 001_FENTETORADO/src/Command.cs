@@ -37,6 +37,8 @@ namespace FENTETOR.ADO
 	{
 		protected bool		m_connectionWasOpen=false;
 
+		protected bool		m_prepared=false;
+
 		protected CommandClass m_command = new CommandClass();
 
 		string m_connectionString=null;
@@ -191,6 +193,10 @@ namespace FENTETOR.ADO
 
 		protected virtual void Connect()
 		{
+			// The connection that Prepare opened serves the next call as it stands.
+			if(this.m_prepared && this.m_command.Connection.State!=ConnectionState.Closed)
+				return;
+
 			// Reset on every call, so Dispose closes only a connection this call opened.
 			m_connectionWasOpen=false;
 
@@ -362,9 +368,10 @@ namespace FENTETOR.ADO
 		public void Prepare()
 		{
 			// Prepare needs an open connection; it is not closed here, so call Dispose or an
-			// Execute method afterwards.
+			// Execute method afterwards; an Execute method runs on the connection opened here.
 			this.Connect();
 			this.m_command.Prepare();
+			this.m_prepared=true;
 		}
 
 		#endregion

@@ -124,6 +124,18 @@ namespace FENTETOR.ADO.Tests
 			Assert.Equal(ConnectionState.Open, prepared.Connection.State);
 			prepared.Dispose();
 			Assert.Equal(ConnectionState.Closed, prepared.Connection.State);
+
+			// An Execute method after Prepare runs on the prepared connection and closes it.
+			var run = Q("SELECT CAST(? AS int)", 6);
+			run.Prepare();
+			var preparedConnection = run.Connection;
+			Assert.Equal(6, run.ExecuteInt());
+			Assert.Equal(ConnectionState.Closed, preparedConnection.State);
+			var closed = new OdbcConnection(Cs);
+			var callers = new SQL("SELECT 1", closed);
+			callers.Prepare();
+			callers.ExecuteScalar();
+			Assert.Equal(ConnectionState.Closed, closed.State);
 		}
 
 		[Fact]
