@@ -66,6 +66,10 @@ namespace ScanBurstPlus
 
         private void _cbwthread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                clsGeneral.ShowError(e.Error.Message);
+            }
         }
 
         /// <summary>
@@ -175,6 +179,7 @@ namespace ScanBurstPlus
             {
                 clsGeneral.ShowError(ex.ToString());
             }
+            bm.Dispose();
             return _SplitList;
         }
 

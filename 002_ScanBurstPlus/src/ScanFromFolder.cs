@@ -336,6 +336,7 @@ namespace ScanBurstPlus
                         INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "Job", "ID", _JobID);
                         INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "Batch List Count", "Number", i.ToString());
                         INIWrapper.WriteINIValue(_WorkingFolder + _guid + @"\" + _guid + ".ini", "Batch List", i.ToString(), Filename);
+                        _CurrentImage.Dispose();
                     }
                 }
             }

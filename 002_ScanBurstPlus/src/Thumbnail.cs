@@ -264,6 +264,11 @@ namespace ScanBurstPlus
                     _image.Dispose();
                 }
 
+                if (pictureBox.Image != null)
+                {
+                    pictureBox.Image.Dispose();
+                }
+
             }
             base.Dispose(disposing);
         }

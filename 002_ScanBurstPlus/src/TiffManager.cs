@@ -190,6 +190,7 @@ namespace ScanBurstPlus
                         ep.Param[0] = new EncoderParameter(enc, (long)EncoderValue.FrameDimensionPage);
                         System.Drawing.Bitmap RotatePage1 = (System.Drawing.Bitmap)Bitmap.FromFile(strTempFileName);
                         pages.SaveAdd(RotatePage1, ep);
+                        RotatePage1.Dispose();
                     }
 
                     if (frame == imageFiles.Length - 1)
@@ -197,6 +198,7 @@ namespace ScanBurstPlus
                         //flush and close.
                         ep.Param[0] = new EncoderParameter(enc, (long)EncoderValue.Flush);
                         pages.SaveAdd(ep);
+                        pages.Dispose();
                     }
                     frame++;
                 }
@@ -229,6 +231,7 @@ namespace ScanBurstPlus
                     myImage = Image.FromFile((string)imageFiles[0]);
                     myImage = WaterMarkTheImage(myImage);
                     myImage.Save(outFile, ImageFormat.Tiff);
+                    myImage.Dispose();
                     return;
                 }
 
@@ -276,6 +279,7 @@ namespace ScanBurstPlus
                         //flush and close.
                         ep.Param[0] = new EncoderParameter(enc, (long)EncoderValue.Flush);
                         pages.SaveAdd(ep);
+                        pages.Dispose();
                     }
                     frame++;
                 }

@@ -83,8 +83,8 @@ namespace ScanBurstPlus
 
         private void txtFileExtension_Leave(object sender, System.EventArgs e)
         {
-            // An empty extension becomes ".", which then passes the non-blank check on save.
-            if (!txtFileExtension.Text.StartsWith("."))
+            // An empty extension stays empty, so the non-blank check on save still catches it.
+            if (txtFileExtension.Text.Trim() != "" && !txtFileExtension.Text.StartsWith("."))
             {
                 txtFileExtension.Text = "." + txtFileExtension.Text;
             }
@@ -101,12 +101,13 @@ namespace ScanBurstPlus
 
             intPosition = txtTemplate.SelectionStart;
             _listboxselecteditem = listBoxAutoComplete.SelectedItem.ToString();
-            // Placeholders are written as |NAME| followed by a space, the same pipe delimiters
-            // used by "|NL|".
-            txtTemplate.AppendText("|" + _listboxselecteditem + "| ");
+            // Placeholders are written at the caret as |NAME| followed by a space, the same pipe
+            // delimiters used by "|NL|"; the caret then stands after that space.
+            txtTemplate.Text = txtTemplate.Text.Insert(intPosition, "|" + _listboxselecteditem + "| ");
 
             txtTemplate.Select(intPosition, _listboxselecteditem.Length + 2);
             txtTemplate.SelectionStart = intPosition + _listboxselecteditem.Length + 3;
+            txtTemplate.SelectionLength = 0;
 
             listBoxAutoComplete.Visible = false;
             txtTemplate.Focus();

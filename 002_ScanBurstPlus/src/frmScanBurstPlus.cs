@@ -393,6 +393,8 @@ namespace ScanBurstPlus
 			// queued here, it runs in the main loop, also when called from FormClosing.
 			if (clsAppSettings._CalledFromExitForm)
 				BeginInvoke(new MethodInvoker(Application.Exit));
+			else
+				tmRefreshBatchList.Start();
 		}
 
 		private void frmScanBurstPlus_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -994,12 +996,13 @@ namespace ScanBurstPlus
 		{
 			// The timer is stopped while the list is rebuilt so that a slow read of BatchFile.ini
 			// cannot let ticks overlap. The context menu and the batch actions also stop it and
-			// restart it themselves.
+			// restart it themselves. Once the refresh has let the exit go ahead, it stays stopped.
 			tmRefreshBatchList.Stop();
 
 			RefreshList();
 
-			tmRefreshBatchList.Start();
+			if (!clsAppSettings.m_OKtoExit)
+				tmRefreshBatchList.Start();
 		}
 
 
@@ -1014,8 +1017,8 @@ namespace ScanBurstPlus
 			if (clsGeneral.ShowWarningQuestion("Discard this batch?"))
 			{
 				// The selection is checked again after the confirmation dialog, because the list
-				// may have changed in the meantime. Any failure in discarding is swallowed and the
-				// timer is restarted anyway.
+				// may have changed in the meantime. A failure in discarding is shown, and the timer
+				// is restarted anyway.
 				if (lvBatches.SelectedItems.Count == 0)
 				{
 					return;
@@ -1032,8 +1035,9 @@ namespace ScanBurstPlus
 					INIWrapper.WriteINIValue(sFile, lvBatches.SelectedItems[0].Text, null, null);
 					RefreshList();
 				}
-				catch
+				catch (Exception err)
 				{
+					clsGeneral.ShowError(err.Message);
 				}
 			}
 			tmRefreshBatchList.Start();
@@ -1058,8 +1062,9 @@ namespace ScanBurstPlus
 					RefreshList();
 				}
 			}
-			catch
+			catch (Exception err)
 			{
+				clsGeneral.ShowError(err.Message);
 			}
 			tmRefreshBatchList.Start();
 		}

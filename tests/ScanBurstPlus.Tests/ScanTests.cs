@@ -372,6 +372,7 @@ namespace ScanBurstPlus.Tests
 			form.cmdUpdate.Visible = true;
 			form.JobID = job;
 			Action<Form, string, string> type = (f, box, text) => Ui.Get<TextBox>(f, box).Text = text;
+			int caret = 0, selected = -1;
 			Ui.Run(() => { form.ShowDialog(); form.Dispose(); },
 				f =>
 				{
@@ -389,9 +390,19 @@ namespace ScanBurstPlus.Tests
 				f => { Ui.Click(f, "cmdOK"); type(f, "txtAgentName", "Notes"); Last(f, "cmdOK"); },
 				f =>
 				{
+					// The extension box left empty stays empty and is refused.
 					type(f, "txtExportFolder", work);
+					Ui.Call(f, "txtFileExtension_Leave", f, EventArgs.Empty);
+					Ui.Click(f, "cmdAdd");
 					type(f, "txtFileExtension", ".txt");
-					type(f, "txtTemplate", "|GUID|");
+					// A placeholder chosen from the list goes in at the caret, which then stands after it.
+					var template = Ui.Get<TextBox>(f, "txtTemplate");
+					template.Text = "ab";
+					template.Select(1, 0);
+					Ui.Get<ListBox>(f, "listBoxAutoComplete").SelectedItem = "GUID";
+					Ui.Call(f, "listBoxAutoComplete_MouseDoubleClick", f, null);
+					caret = template.SelectionStart;
+					selected = template.SelectionLength;
 					Last(f, "cmdAdd");
 				},
 				f => { type(f, "txtAgentName", "Ledger"); Ui.Get<ComboBox>(f, "cboAgentType").SelectedIndex = 1; Last(f, "cmdOK"); },
@@ -400,7 +411,8 @@ namespace ScanBurstPlus.Tests
 
 			Assert.Equal(new[]
 			{
-				"Please enter a name for this export agent.", "File export agent added successfully.",
+				"Please enter a name for this export agent.", "Please configure the file extension for this agent.",
+				"File export agent added successfully.",
 				"Database export agent added successfully.", "File export agent updated successfully.",
 				"Delete export agent: Ledger?", "Claims has been updated successfully."
 			}, Ui.Messages);
@@ -410,7 +422,8 @@ namespace ScanBurstPlus.Tests
 			Assert.Equal(new[] { "Yes" }, saved.AgentsEnabled.Cast<string>());
 			Assert.Equal(new[] { work }, saved.AgentData1.Cast<string>());
 			Assert.Equal(new[] { ".csv" }, saved.AgentData2.Cast<string>());
-			Assert.Equal(new[] { "|GUID|" }, saved.AgentData3.Cast<string>());
+			Assert.Equal(new[] { "a|GUID| b" }, saved.AgentData3.Cast<string>());
+			Assert.Equal(new[] { 8, 0 }, new[] { caret, selected });
 		}
 
 		/// <summary>
