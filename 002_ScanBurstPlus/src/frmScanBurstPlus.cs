@@ -390,7 +390,8 @@ namespace ScanBurstPlus
 			f = new frmExit(_pe.ProcessBusyStatus);
 			using (f) f.ShowDialog();
 			// Under Mono, Application.Exit run inside a modal dialog's loop ends only that loop;
-			// queued here, it runs in the main loop, also when called from FormClosing.
+			// queued here, it runs in the main loop, also when called from FormClosing. A cancelled
+			// exit starts the refresh again.
 			if (clsAppSettings._CalledFromExitForm)
 				BeginInvoke(new MethodInvoker(Application.Exit));
 			else
