@@ -167,7 +167,7 @@ namespace FENTETOR.ADO
 		{
 			get
 			{
-				return (ParameterCollectionClass)this.m_command.Parameters;;
+				return (ParameterCollectionClass)this.m_command.Parameters;
 			}
 		}
 
@@ -175,7 +175,7 @@ namespace FENTETOR.ADO
 		{
 			get
 			{
-				return this.m_command.Parameters;;
+				return this.m_command.Parameters;
 			}
 		}
 
@@ -283,13 +283,13 @@ namespace FENTETOR.ADO
 			// mapped in order, so tables "A","B" give Table→A and Table1→B.
 			if (tables != null)
 			{
-				var i = da.TableMappings;
+				var mappings = da.TableMappings;
 				var tableName = "Table";
 				foreach (string table in tables)
 				{
-					i.Add(tableName,table);
+					mappings.Add(tableName,table);
 					// After the first mapping Count is 1, so the second result maps from Table1.
-					tableName = "Table" + i.Count;
+					tableName = "Table" + mappings.Count;
 				}
 			}
 
