@@ -105,9 +105,9 @@ namespace ScanBurstPlus
             {
                 // The page count given to AcceptBatch is the number of entries in the new batch's
                 // Batch List.
-                StringCollection _GuidList = INIWrapper.GetINISection(_WorkingFolder + _ScanFromFolder.BatchGuid + "\\" + _ScanFromFolder.BatchGuid + ".ini", "Batch List");
+                StringCollection _BatchList = INIWrapper.GetINISection(_WorkingFolder + _ScanFromFolder.BatchGuid + "\\" + _ScanFromFolder.BatchGuid + ".ini", "Batch List");
 
-                _ScanFromFolder.AcceptBatch(_GuidList.Count);
+                _ScanFromFolder.AcceptBatch(_BatchList.Count);
 
                 //finished for this background worker
             }
@@ -149,7 +149,7 @@ namespace ScanBurstPlus
         private StringCollection DetectBarcodes(string _BCDetectFile)
         {
 
-            StringCollection _SplitList = new StringCollection();
+            StringCollection l_Barcodes = new StringCollection();
             System.Drawing.Bitmap bm = (System.Drawing.Bitmap)System.Drawing.Bitmap.FromFile(_BCDetectFile);
 
             // The reader settings are applied again before every scan, so the same settings are in
@@ -169,7 +169,7 @@ namespace ScanBurstPlus
                         {
                             for (int i = 1; i <= result; i++)
                             {
-                                _SplitList.Add(barcode.GetBarString(i));
+                                l_Barcodes.Add(barcode.GetBarString(i));
                             }
                         }
                     }
@@ -180,7 +180,7 @@ namespace ScanBurstPlus
                 clsGeneral.ShowError(ex.ToString());
             }
             bm.Dispose();
-            return _SplitList;
+            return l_Barcodes;
         }
 
         /// <summary>
@@ -211,10 +211,10 @@ namespace ScanBurstPlus
             string l_value = "";
             int l_NoOfPages=0;
             int l_DocNo=0;
-            foreach (string l_BCDetectFile in _SplitList)
+            foreach (string l_SplitListVal in _SplitList)
             {
                 // Entries have the form "page=code". Only the code after "=" is used.
-                l_value = l_BCDetectFile.Substring((l_BCDetectFile.IndexOf("=") + 1));
+                l_value = l_SplitListVal.Substring((l_SplitListVal.IndexOf("=") + 1));
                 if (l_value == "1" || l_value == "4")
                 {
                     l_DocNo++;
@@ -250,19 +250,15 @@ namespace ScanBurstPlus
             string Date = "";
             string NoOfPages ="";
             string Guid = "";
-            string SinglePages = "";
             string ImageFileName = "";
             int NoOfImageFiles = 0;
             int FileNo = 0;
             string WorkingDir = "";
             char[] equals = new char[] { '=' };
-            string[] convertString = new string[1];
+            string[] PageAndCode;
             string FileName = "";
             int Counter = 0;
-            double DoNotSplitCount = 0;
-            string TmpFileName = "";
-            char[] charArray = new char[] { '|', '\\' };
-            string l_Barcode = "";
+            double SplitOnPagesPageCount = 0;
             string[] l_tmpArray;
             ArrayList _NewSplitList;
 
@@ -271,8 +267,7 @@ namespace ScanBurstPlus
                 
                 BatchFileName = _AppStartupPath;
                 BatchFileName = clsGeneral.AddSlash(BatchFileName) + "BatchFile.ini";
-                StringCollection _SectionList = new StringCollection();
-                _SectionList = INIWrapper.GetINISectionNames(BatchFileName);
+                StringCollection _SectionList = INIWrapper.GetINISectionNames(BatchFileName);
 
                 try
                 {
@@ -300,8 +295,8 @@ namespace ScanBurstPlus
                                 case "READY FOR BARCODE DETECTION":
                                     {
                                         //get barcodes and split images where barcode detected
-                                        string filevalue = "";
-                                        string filevalue2 = "";
+                                        string l_BarcodeList = "";
+                                        string l_BarcodeMatchList = "";
                                         bool l_OnePageBatch = false;
                                         // The status is set before any work starts, so a pass that
                                         // fails part way through leaves the batch parked instead
@@ -323,34 +318,32 @@ namespace ScanBurstPlus
                                             break;
                                         }
 
-                                        StringCollection _GuidList = INIWrapper.GetINISection(BatchIni, "Batch List");
-                                        if (_GuidList.Count == 1)
+                                        StringCollection _BatchList = INIWrapper.GetINISection(BatchIni, "Batch List");
+                                        if (_BatchList.Count == 1)
                                         {
                                             l_OnePageBatch = true;
                                         }
-                                        foreach (string tmpFileName in _GuidList)
+                                        foreach (string l_BatchListVal in _BatchList)
                                         {
-                                            filevalue = "";
-                                            filevalue2 = "";
+                                            l_BarcodeList = "";
+                                            l_BarcodeMatchList = "";
                                             // Batch List entries have the form "pageNo=fileName",
                                             // and the file sits in the batch's own folder under
                                             // the working folder.
-                                            FileName = _WorkingFolder + Guid + "\\" + tmpFileName.Substring((tmpFileName.IndexOf("=") + 1));
+                                            FileName = _WorkingFolder + Guid + "\\" + l_BatchListVal.Substring((l_BatchListVal.IndexOf("=") + 1));
                                             // The key before "=" must parse as a 16-bit number.
                                             // Any other key throws, and the exception stops this
                                             // whole pass, not only this batch.
-                                            FileNo = Convert.ToInt16(tmpFileName.Substring(0, (tmpFileName.IndexOf("="))));
-                                            StringCollection _SplitList = new StringCollection();
-                                            _SplitList = DetectBarcodes(FileName); //reads barcodes
-                                            if (_SplitList.Count > 0)
+                                            FileNo = Convert.ToInt16(l_BatchListVal.Substring(0, (l_BatchListVal.IndexOf("="))));
+                                            StringCollection l_Barcodes = DetectBarcodes(FileName); //reads barcodes
+                                            if (l_Barcodes.Count > 0)
                                             {
-                                                foreach (string l_BCDetectFile in _SplitList)
+                                                foreach (string l_DetectedBarcode in l_Barcodes)
                                                 {
-                                                    TmpFileName = l_BCDetectFile;
-                                                    filevalue = filevalue + TmpFileName + "|";
+                                                    l_BarcodeList = l_BarcodeList + l_DetectedBarcode + "|";
                                                 }
                                             }
-                                            INIWrapper.WriteINIValue(BatchIni, "Barcode List", FileNo.ToString(), filevalue);
+                                            INIWrapper.WriteINIValue(BatchIni, "Barcode List", FileNo.ToString(), l_BarcodeList);
                                            
                                             // Page 1 always starts a document, whether or not it
                                             // has a barcode. In a one-page batch it is at once the
@@ -358,53 +351,49 @@ namespace ScanBurstPlus
                                             if (FileNo == 1) //force first one to be split anyway
                                             {
                                                 INIWrapper.WriteINIValue(BatchIni, "Split List", FileNo.ToString(), "1");
-                                                if (_GuidList.Count==1)
+                                                if (_BatchList.Count==1)
                                                 {
                                                     INIWrapper.WriteINIValue(BatchIni, "Split List", FileNo.ToString(), "4");
                                                 }
-                                                if (_SplitList.Count > 0)
+                                                if (l_Barcodes.Count > 0)
                                                 {
-                                                    foreach (string l_BCDetectFile in _SplitList)
+                                                    foreach (string l_DetectedBarcode in l_Barcodes)
                                                     {
-                                                        TmpFileName = l_BCDetectFile;
-                                                        foreach (string l_BarCode in _CurrentBatchJob.Barcodes)
+                                                        foreach (string l_BarcodePattern in _CurrentBatchJob.Barcodes)
                                                         {
-                                                            l_Barcode = l_BarCode;
-                                                            wildcard = new Wildcard(l_Barcode, RegexOptions.IgnoreCase);
-                                                            if (wildcard.IsMatch(TmpFileName))
+                                                            wildcard = new Wildcard(l_BarcodePattern, RegexOptions.IgnoreCase);
+                                                            if (wildcard.IsMatch(l_DetectedBarcode))
                                                             {
                                                                 // A barcode that matches several job patterns is
                                                                 // appended once for each matching pattern.
-                                                                filevalue2 = filevalue2 + TmpFileName + "|";
+                                                                l_BarcodeMatchList = l_BarcodeMatchList + l_DetectedBarcode + "|";
                                                                 
                                                             }
                                                         }
                                                         // Rewritten after every detected barcode, so the
                                                         // last write holds the full match string for this
                                                         // page.
-                                                        INIWrapper.WriteINIValue(BatchIni, "Barcode Match List", FileNo.ToString(), filevalue2);
+                                                        INIWrapper.WriteINIValue(BatchIni, "Barcode Match List", FileNo.ToString(), l_BarcodeMatchList);
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                if (_SplitList.Count > 0)
+                                                if (l_Barcodes.Count > 0)
                                                 {
-                                                    foreach (string l_BCDetectFile in _SplitList)
+                                                    foreach (string l_DetectedBarcode in l_Barcodes)
                                                     {
-                                                        TmpFileName = l_BCDetectFile;
-                                                        filevalue = filevalue + TmpFileName + "|";
-                                                        foreach (string l_BarCode in _CurrentBatchJob.Barcodes)
+                                                        l_BarcodeList = l_BarcodeList + l_DetectedBarcode + "|";
+                                                        foreach (string l_BarcodePattern in _CurrentBatchJob.Barcodes)
                                                         {
-                                                            l_Barcode = l_BarCode;
-                                                            wildcard = new Wildcard(l_Barcode, RegexOptions.IgnoreCase);
-                                                            if (wildcard.IsMatch(TmpFileName))
+                                                            wildcard = new Wildcard(l_BarcodePattern, RegexOptions.IgnoreCase);
+                                                            if (wildcard.IsMatch(l_DetectedBarcode))
                                                             {
-                                                                filevalue2 = filevalue2 + TmpFileName + "|";
+                                                                l_BarcodeMatchList = l_BarcodeMatchList + l_DetectedBarcode + "|";
 
                                                             }
                                                         }
-                                                        INIWrapper.WriteINIValue(BatchIni, "Barcode Match List", FileNo.ToString(), filevalue2);
+                                                        INIWrapper.WriteINIValue(BatchIni, "Barcode Match List", FileNo.ToString(), l_BarcodeMatchList);
                                                     }
 
                                                 }
@@ -413,7 +402,7 @@ namespace ScanBurstPlus
                                                     // Split List codes used throughout: 1 starts a
                                                     // document, 2 is a page inside one, 3 ends one, and
                                                     // 4 is a single-page document.
-                                                    INIWrapper.WriteINIValue(BatchIni, "Split List", FileNo.ToString(), "2"); //2 is a marker for ? no barcode found in this image
+                                                    INIWrapper.WriteINIValue(BatchIni, "Split List", FileNo.ToString(), "2"); //2 marks a page with no barcode found
                                                 }
 
                                             }
@@ -436,11 +425,11 @@ namespace ScanBurstPlus
                                                 l_tmpArray = l_Match.Split(equals);
                                                 if (l_tmpArray[1] == "")
                                                 {
-                                                    INIWrapper.WriteINIValue(BatchIni, "Split List", l_tmpArray[0].ToString(), "2");
+                                                    INIWrapper.WriteINIValue(BatchIni, "Split List", l_tmpArray[0], "2");
                                                 }
                                                 else
                                                 {
-                                                    INIWrapper.WriteINIValue(BatchIni, "Split List", l_tmpArray[0].ToString(), "1");
+                                                    INIWrapper.WriteINIValue(BatchIni, "Split List", l_tmpArray[0], "1");
                                                 }
 
                                             }
@@ -455,7 +444,7 @@ namespace ScanBurstPlus
                                         // count as a start here. Example with four pages marked
                                         // 1,2,1,2: page 2 becomes 3, page 3 stays 1 and page 4 is
                                         // left for the step below.
-                                        for (FileNo = _GuidList.Count; FileNo > 0; FileNo--)
+                                        for (FileNo = _BatchList.Count; FileNo > 0; FileNo--)
                                         {
                                             // The key FileNo+1 does not exist for the last page,
                                             // so the last page is never changed in this loop and
@@ -478,15 +467,15 @@ namespace ScanBurstPlus
                                         // document (4) and a continuation page (2) becomes an end
                                         // page (3). Continuing the example, 1,3,1,2 ends up as
                                         // 1,3,1,3.
-                                        switch (INIWrapper.GetINIValue(BatchIni, "Split List", _GuidList.Count.ToString()))
+                                        switch (INIWrapper.GetINIValue(BatchIni, "Split List", _BatchList.Count.ToString()))
                                         {
                                             case "1":
 
-                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _GuidList.Count.ToString(), "4");
+                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _BatchList.Count.ToString(), "4");
                                                 break;
                                             case "2":
 
-                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _GuidList.Count.ToString(), "3");
+                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _BatchList.Count.ToString(), "3");
                                                 break;
                                         }
 
@@ -538,23 +527,23 @@ namespace ScanBurstPlus
                                         }
                                         // A count of 0 or less matches neither branch, so no Split
                                         // List is written for batches of more than one page.
-                                        DoNotSplitCount = Convert.ToDouble(_CurrentBatchJob.SplitOnPagesPageCount);
-                                        StringCollection _GuidList = INIWrapper.GetINISection(BatchIni, "Batch List");
-                                        if (_GuidList.Count > 1)
+                                        SplitOnPagesPageCount = Convert.ToDouble(_CurrentBatchJob.SplitOnPagesPageCount);
+                                        StringCollection _BatchList = INIWrapper.GetINISection(BatchIni, "Batch List");
+                                        if (_BatchList.Count > 1)
                                         {
                                             // With a count of 1, every page is its own single-page
                                             // document.
-                                            if (DoNotSplitCount == 1)
+                                            if (SplitOnPagesPageCount == 1)
                                             {
-                                                for (Counter = 0; Counter <= _GuidList.Count - 1; Counter++)
+                                                for (Counter = 0; Counter <= _BatchList.Count - 1; Counter++)
                                                 {
                                                     INIWrapper.WriteINIValue(BatchIni, "Split List", (Counter + 1).ToString(), "4");
 
                                                 }
                                             }
-                                            if (DoNotSplitCount > 1)
+                                            if (SplitOnPagesPageCount > 1)
                                             {
-                                                for (Counter = 0; Counter <= _GuidList.Count - 1; Counter++)
+                                                for (Counter = 0; Counter <= _BatchList.Count - 1; Counter++)
                                                 {
                                                     if (Counter == 0)
                                                     {
@@ -568,13 +557,13 @@ namespace ScanBurstPlus
                                                         // skipped. Example with a count of 3 and 7 pages:
                                                         // 1,2,3,1,2,3, and page 7 starts as 1 and is turned
                                                         // into 4 below.
-                                                        if (((Counter + 1) % DoNotSplitCount) == 0)
+                                                        if (((Counter + 1) % SplitOnPagesPageCount) == 0)
                                                         {
                                                             INIWrapper.WriteINIValue(BatchIni, "Split List", (Counter + 1).ToString(), "3");
                                                             // This guard keeps a start marker from being written
                                                             // past the last page when the page count divides the
                                                             // batch evenly.
-                                                            if (_GuidList.Count >= (Counter + 2))
+                                                            if (_BatchList.Count >= (Counter + 2))
                                                             {
                                                                 INIWrapper.WriteINIValue(BatchIni, "Split List", (Counter + 2).ToString(), "1");
                                                                 Counter = Counter + 1;
@@ -596,15 +585,15 @@ namespace ScanBurstPlus
                                             // document, whatever the page count setting is.
                                             INIWrapper.WriteINIValue(BatchIni, "Split List", "1", "4");
                                         }
-                                        switch (INIWrapper.GetINIValue(BatchIni, "Split List", _GuidList.Count.ToString()))
+                                        switch (INIWrapper.GetINIValue(BatchIni, "Split List", _BatchList.Count.ToString()))
                                         {
                                             case "1":
                                                
-                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _GuidList.Count.ToString(),"4");
+                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _BatchList.Count.ToString(),"4");
                                                 break;
                                             case "2":
                                                 
-                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _GuidList.Count.ToString(), "3");
+                                                INIWrapper.WriteINIValue(BatchIni, "Split List", _BatchList.Count.ToString(), "3");
                                                 break;
                                         }
                                         if (_CurrentBatchJob.EnableSplittingQC)
@@ -629,19 +618,19 @@ namespace ScanBurstPlus
                                         BatchIni = _WorkingFolder + Guid + "\\" + Guid + ".ini";
                                         _CurrentBatchJob = new Job(Job);
 
-                                        StringCollection _GuidList = INIWrapper.GetINISection(BatchIni, "Batch List");
-                                        if (_GuidList.Count > 1)
+                                        StringCollection _BatchList = INIWrapper.GetINISection(BatchIni, "Batch List");
+                                        if (_BatchList.Count > 1)
                                         {
                                             // Do not split: the whole batch becomes one document,
                                             // with the first page as its start, the last page as
                                             // its end and the rest in between.
-                                            for (Counter = 0; Counter <= _GuidList.Count - 1; Counter++)
+                                            for (Counter = 0; Counter <= _BatchList.Count - 1; Counter++)
                                             {
                                                 if (Counter == 0)
                                                 {
                                                     INIWrapper.WriteINIValue(BatchIni, "Split List", (Counter + 1).ToString(), "1");
                                                 }
-                                                else if(Counter == _GuidList.Count-1)
+                                                else if(Counter == _BatchList.Count-1)
                                                 {
                                                     INIWrapper.WriteINIValue(BatchIni, "Split List", (Counter + 1).ToString(), "3");
                                                 }
@@ -733,21 +722,20 @@ namespace ScanBurstPlus
                                             if (_CurrentBatchJob.ExportSinglePages == false)
                                             {
 
-                                                foreach (string tmpFileName in _SplitList)
+                                                foreach (string l_SplitListVal in _SplitList)
                                                 {
-                                                    SinglePages = tmpFileName;
-                                                    convertString = tmpFileName.Split(equals);
+                                                    PageAndCode = l_SplitListVal.Split(equals);
                                                     // Any code other than 1 to 4 is skipped, so that
                                                     // page is not exported.
-                                                    switch (convertString[1])
+                                                    switch (PageAndCode[1])
                                                     {
                                                         case "1":
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
 
                                                             break;
                                                         case "2":
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
                                                             break;
                                                         case "3":
@@ -778,7 +766,7 @@ namespace ScanBurstPlus
                                                                 ImageFileName = _CurrentBatchJob.ExportImagesFolder + ImageFileName;
                                                                 System.Threading.Thread.Sleep(1200);
                                                             }
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
 
                                                             _TiffManager.JoinTiffImages(_NewSplitList, ImageFileName, System.Drawing.Imaging.EncoderValue.CompressionLZW);
@@ -817,7 +805,7 @@ namespace ScanBurstPlus
                                                                 System.Threading.Thread.Sleep(1200);
                                                             }
 
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
                                                             _TiffManager.JoinTiffImages(_NewSplitList, ImageFileName, System.Drawing.Imaging.EncoderValue.CompressionLZW);
                                                             INIWrapper.WriteINIValue(BatchIni, "Image Name List", FileNo.ToString(), ImageFileName);
@@ -868,14 +856,13 @@ namespace ScanBurstPlus
                                                 FileNo = 1;
                                                 NoOfImageFiles = 1;
                                                 Counter = 1;
-                                                foreach (string tmpFileName in _SplitList)
+                                                foreach (string l_SplitListVal in _SplitList)
                                                 {
-                                                    SinglePages = tmpFileName;
-                                                    convertString = tmpFileName.Split(equals);
-                                                    switch (convertString[1])
+                                                    PageAndCode = l_SplitListVal.Split(equals);
+                                                    switch (PageAndCode[1])
                                                     {
                                                         case "1":
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
                                                             if (_CurrentBatchJob.NameOnGuid == true)
                                                             {
@@ -906,7 +893,7 @@ namespace ScanBurstPlus
                                                             Counter++;
                                                             break;
                                                         case "2":
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
                                                             if (_CurrentBatchJob.NameOnGuid == true)
                                                             {
@@ -933,7 +920,7 @@ namespace ScanBurstPlus
                                                             Counter++;
                                                             break;
                                                         case "3":
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
                                                             if (_CurrentBatchJob.NameOnGuid == true)
                                                             {
@@ -964,7 +951,7 @@ namespace ScanBurstPlus
                                                             break;
 
                                                         case "4":
-                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", convertString[0]);
+                                                            FileName = WorkingDir + Guid + "\\" + INIWrapper.GetINIValue(BatchIni, "Batch List", PageAndCode[0]);
                                                             _NewSplitList.Add(FileName);
                                                             if (_CurrentBatchJob.NameOnGuid == true)
                                                             {
@@ -1037,9 +1024,7 @@ namespace ScanBurstPlus
                                             AgentData[i].AgentData2 = _CurrentBatchJob.AgentData2[i];
                                             AgentData[i].AgentData3 = _CurrentBatchJob.AgentData3[i];
                                         }
-                                        int l_SplitCount = 0;
                                         int l_SplitFilesCount = 0;
-                                        string _SplitList2 = "";
                                         string l_ListVal = "";
                                         StringCollection _SplitList = GetSortedSplitList(BatchIni);
                                         // Counts documents as the number of pages with code 1 or
@@ -1049,12 +1034,10 @@ namespace ScanBurstPlus
                                         {
                                             //list value
                                             l_ListVal = l_SplitListVal.Substring((l_SplitListVal.IndexOf("=") + 1));
-                                            l_SplitCount++;
                                             if (l_ListVal == "1" || l_ListVal == "4")
                                             {
                                                 l_SplitFilesCount++;
                                             }
-                                            _SplitList2 = _SplitList2 + l_ListVal.ToString() + "|";
                                         }
                                         // j is the document number, starting at 1. The per-page
                                         // lists (Barcode List, Barcode Match List, Batch List, File
