@@ -247,9 +247,7 @@ namespace ScanBurstPlus
         }
 
         /// <summary>
-        /// Saved both in the job file and in the job's joblist.ini entry by SaveJob. UpdateJob
-        /// changes only the job file's copy, so the list keeps the name it had when the job was
-        /// added.
+        /// Saved both in the job file and in the job's joblist.ini entry by SaveJob and UpdateJob.
         /// </summary>
         public string JobName
 
@@ -941,8 +939,8 @@ namespace ScanBurstPlus
         public bool SaveJob()
         {
             String fname = "";
-            String fullfilename = "";
-            Int32 intCount = 0;
+            String jobListFile = "";
+            Int32 jobNumber = 0;
             Int32 intC = 1;
 
 
@@ -950,7 +948,7 @@ namespace ScanBurstPlus
             // job ID and the file name stem.
             _jobID = System.Guid.NewGuid().ToString().Replace("-", "");
             fname = clsGeneral.AddSlash(_startuppath) + _jobID + ".ini";
-            fullfilename = clsGeneral.AddSlash(_startuppath) + "joblist.ini";
+            jobListFile = clsGeneral.AddSlash(_startuppath) + "joblist.ini";
             try
             {
 
@@ -988,9 +986,7 @@ namespace ScanBurstPlus
                 INIWrapper.WriteINIValue(fname, "ImageExport", "BackupExportImages", _BackupExportImages.ToString());
                 INIWrapper.WriteINIValue(fname, "ImageExport", "BackupExportImagesFolder", _BackupExportImagesFolder);
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NoBarcodeExport", _NoBarcodeExport.ToString());
-                // This reads through the property rather than the field, but the getter returns
-                // the field unchanged.
-                INIWrapper.WriteINIValue(fname, "ImageExport", "NoBarcodeExportFolder", NoBarcodeExportFolder);
+                INIWrapper.WriteINIValue(fname, "ImageExport", "NoBarcodeExportFolder", _NoBarcodeExportFolder);
                 INIWrapper.WriteINIValue(fname, "ImageExport", "ManualExport", _ManualExport.ToString());
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NameOnGuid", _NameOnGuid.ToString());
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NameOnPrefix", _NameOnPrefix.ToString());
@@ -1000,26 +996,26 @@ namespace ScanBurstPlus
                 // Count in the "Jobs" section of joblist.ini is the number of the last job added.
                 // Convert.ToInt16 limits it to 32767 and throws OverflowException above that. The
                 // exception is caught below and reported as a save error.
-                intCount = Convert.ToInt16(INIWrapper.GetINIValue(fullfilename, "Jobs", "Count"));
+                jobNumber = Convert.ToInt16(INIWrapper.GetINIValue(jobListFile, "Jobs", "Count"));
 
                 // The new job takes the next number. For example, Count=3 gives section "4" in
                 // joblist.ini and Number=4 in the job file.
-                intCount += 1;
+                jobNumber += 1;
 
                 // The job file records its own list number and ID so it can be matched to its
                 // joblist.ini entry.
-                INIWrapper.WriteINIValue(fname, "Identification", "Number", intCount.ToString());
+                INIWrapper.WriteINIValue(fname, "Identification", "Number", jobNumber.ToString());
                 INIWrapper.WriteINIValue(fname, "Identification", "Name", _jobName);
                 INIWrapper.WriteINIValue(fname, "Identification", "ID", _jobID);
 
                 // Each job gets its own section in joblist.ini, named by its number. It holds the
                 // display name, the ID used to find "<ID>.ini", and the time the job was added.
-                INIWrapper.WriteINIValue(fullfilename, intCount.ToString(), "Name", _jobName);
-                INIWrapper.WriteINIValue(fullfilename, intCount.ToString(), "ID", _jobID);
-                INIWrapper.WriteINIValue(fullfilename, intCount.ToString(), "Date", DateTime.Now.ToString());
+                INIWrapper.WriteINIValue(jobListFile, jobNumber.ToString(), "Name", _jobName);
+                INIWrapper.WriteINIValue(jobListFile, jobNumber.ToString(), "ID", _jobID);
+                INIWrapper.WriteINIValue(jobListFile, jobNumber.ToString(), "Date", DateTime.Now.ToString());
                 // Count is written after the new numbered section. If a write above throws, Count
                 // still holds the previous value.
-                INIWrapper.WriteINIValue(fullfilename, "Jobs", "Count", intCount.ToString());
+                INIWrapper.WriteINIValue(jobListFile, "Jobs", "Count", jobNumber.ToString());
 
                 // The agent lists are parallel. Index i in each collection describes the same
                 // agent, so all seven loops start at 1 and must keep the same order. For example,
@@ -1080,18 +1076,18 @@ namespace ScanBurstPlus
         }
         /// <summary>
         /// Rewrites the file of the job whose _jobID is already set, normally one created through
-        /// Job(String ID). The ID is kept and joblist.ini is not touched. Returns false after
-        /// showing the error message if any write throws.
+        /// Job(String ID). The ID is kept, and the job's joblist.ini entry gets the new name.
+        /// Returns false after showing the error message if any write throws.
         /// </summary>
         public bool UpdateJob()
         {
             String fname = "";
-            String fullfilename = "";
-            Int32 intCount = 0;
+            String jobListFile = "";
+            Int32 jobNumber = 0;
             Int32 intC = 1;
 
             fname = clsGeneral.AddSlash(_startuppath) + _jobID + ".ini";
-            fullfilename = clsGeneral.AddSlash(_startuppath) + "joblist.ini";
+            jobListFile = clsGeneral.AddSlash(_startuppath) + "joblist.ini";
             try
             {
 
@@ -1133,24 +1129,24 @@ namespace ScanBurstPlus
                 INIWrapper.WriteINIValue(fname, "ImageExport", "BackupExportImages", _BackupExportImages.ToString());
                 INIWrapper.WriteINIValue(fname, "ImageExport", "BackupExportImagesFolder", _BackupExportImagesFolder);
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NoBarcodeExport", _NoBarcodeExport.ToString());
-                INIWrapper.WriteINIValue(fname, "ImageExport", "NoBarcodeExportFolder", NoBarcodeExportFolder);
+                INIWrapper.WriteINIValue(fname, "ImageExport", "NoBarcodeExportFolder", _NoBarcodeExportFolder);
                 INIWrapper.WriteINIValue(fname, "ImageExport", "ManualExport", _ManualExport.ToString());
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NameOnGuid", _NameOnGuid.ToString());
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NameOnPrefix", _NameOnPrefix.ToString());
                 INIWrapper.WriteINIValue(fname, "ImageExport", "NameOnPrefixValue", _NameOnPrefixValue);
                 INIWrapper.WriteINIValue(fname, "ImageExport", "ExportSinglePages", _ExportSinglePages.ToString());
 
-                intCount = Convert.ToInt32(INIWrapper.GetINIValue(fname, "Identification", "Number"));
+                jobNumber = Convert.ToInt32(INIWrapper.GetINIValue(fname, "Identification", "Number"));
                 // The watch-folder job is saved by its name, so a rename carries it along.
                 String usersettings = clsGeneral.AddSlash(_startuppath) + "UserSettings.ini";
                 if (INIWrapper.GetINIValue(usersettings, "Default Options", "WFolderJob") == INIWrapper.GetINIValue(fname, "Identification", "Name"))
                 {
                     INIWrapper.WriteINIValue(usersettings, "Default Options", "WFolderJob", _jobName);
                 }
-                INIWrapper.WriteINIValue(fname, "Identification", "Number", intCount.ToString());
+                INIWrapper.WriteINIValue(fname, "Identification", "Number", jobNumber.ToString());
                 INIWrapper.WriteINIValue(fname, "Identification", "Name", _jobName);
                 INIWrapper.WriteINIValue(fname, "Identification", "ID", _jobID);
-                INIWrapper.WriteINIValue(fullfilename, intCount.ToString(), "Name", _jobName);
+                INIWrapper.WriteINIValue(jobListFile, jobNumber.ToString(), "Name", _jobName);
 
                 // Same step for "ExportAgent". Without it, a job that had more agents before would
                 // keep its extra AgentName/AgentType/... keys, and they would be loaded back.
@@ -1218,8 +1214,6 @@ namespace ScanBurstPlus
         private void InitialiseJob()
         {
             String fname = "";
-            fname = _startuppath;
-
             fname = _startuppath + _jobID + ".ini";
 
             // Flags are stored with bool.ToString(), which gives "True" or "False". Only the exact
@@ -1418,15 +1412,14 @@ namespace ScanBurstPlus
             // lines appear in the file, not by the number in the key name. Any key that starts
             // with "Barcode" counts as a barcode.
             StringCollection sc = INIWrapper.GetINISection(fname, "ImageSplitting");
-            foreach (String s in sc)
+            foreach (String line in sc)
             {
-                String strS = s;
-                if (strS.StartsWith("Barcode"))
+                if (line.StartsWith("Barcode"))
                 {
                     // The value is everything after the first '='. For example, "Barcode2=AB=C"
                     // gives "AB=C". If a line has no '=', IndexOf returns -1, the +1 makes it 0,
                     // and the whole line is kept.
-                    _Barcodes.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _Barcodes.Add(line.Substring(line.IndexOf("=") + 1));
                 }
             }
             // Each agent key adds to its own list, so the lists stay aligned only if the file
@@ -1435,36 +1428,35 @@ namespace ScanBurstPlus
             // overlap. The data-1 key for agent 1 is "AgentData11", while the data-2 key for agent
             // 1 is "AgentData21".
             sc = INIWrapper.GetINISection(fname, "ExportAgent");
-            foreach (String s in sc)
+            foreach (String line in sc)
             {
-                String strS = s;
-                if (strS.StartsWith("AgentName"))
+                if (line.StartsWith("AgentName"))
                 {
-                    _AgentNames.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _AgentNames.Add(line.Substring(line.IndexOf("=") + 1));
                 }
-                if (strS.StartsWith("AgentCreateDate"))
+                if (line.StartsWith("AgentCreateDate"))
                 {
-                    _AgentCreateDates.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _AgentCreateDates.Add(line.Substring(line.IndexOf("=") + 1));
                 }
-                if (strS.StartsWith("AgentEnabled"))
+                if (line.StartsWith("AgentEnabled"))
                 {
-                    _AgentsEnabled.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _AgentsEnabled.Add(line.Substring(line.IndexOf("=") + 1));
                 }
-                if (strS.StartsWith("AgentType"))
+                if (line.StartsWith("AgentType"))
                 {
-                    _AgentTypes.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _AgentTypes.Add(line.Substring(line.IndexOf("=") + 1));
                 }
-                if (strS.StartsWith("AgentData1"))
+                if (line.StartsWith("AgentData1"))
                 {
-                    _AgentData1.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _AgentData1.Add(line.Substring(line.IndexOf("=") + 1));
                 }
-                if (strS.StartsWith("AgentData2"))
+                if (line.StartsWith("AgentData2"))
                 {
-                    _AgentData2.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _AgentData2.Add(line.Substring(line.IndexOf("=") + 1));
                 }
-                if (strS.StartsWith("AgentData3"))
+                if (line.StartsWith("AgentData3"))
                 {
-                    _AgentData3.Add(strS.Substring(strS.IndexOf("=") + 1));
+                    _AgentData3.Add(line.Substring(line.IndexOf("=") + 1));
                 }
             }
         }
