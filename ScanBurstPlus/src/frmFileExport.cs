@@ -74,9 +74,9 @@ namespace ScanBurstPlus
             folderBrowserDialog1.ShowNewFolderButton = true;
             folderBrowserDialog1.ShowDialog();
             // A cancelled folder browser leaves SelectedPath empty, so the current folder is kept.
-            if (folderBrowserDialog1.SelectedPath.ToString() != "")
+            if (folderBrowserDialog1.SelectedPath != "")
             {
-                txtExportFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath.ToString());
+                txtExportFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath);
             }
 
         }

@@ -1445,10 +1445,10 @@ namespace ScanBurstPlus
 			folderBrowserDialog1.ShowDialog();
 			// SelectedPath stays empty when the dialog is cancelled on a fresh instance. Because
 			// of this, a cancel leaves the existing folder text unchanged.
-			if (folderBrowserDialog1.SelectedPath.ToString() != "")
+			if (folderBrowserDialog1.SelectedPath != "")
 			{
 				// AddSlash is applied to the chosen path before it is stored.
-				txtExportFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath.ToString());	
+				txtExportFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath);	
 			}
 		
 		}
@@ -1459,9 +1459,9 @@ namespace ScanBurstPlus
 			folderBrowserDialog1.Description = "Select backup export folder.";
 			folderBrowserDialog1.ShowNewFolderButton = true;
 			folderBrowserDialog1.ShowDialog();
-			if (folderBrowserDialog1.SelectedPath.ToString() != "")
+			if (folderBrowserDialog1.SelectedPath != "")
 			{
-				txtBackupExportFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath.ToString());	
+				txtBackupExportFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath);	
 			}		
 		}
 
@@ -1471,9 +1471,9 @@ namespace ScanBurstPlus
 			folderBrowserDialog1.Description = "Select export folder for images without barcodes.";
 			folderBrowserDialog1.ShowNewFolderButton = true;
 			folderBrowserDialog1.ShowDialog();
-			if (folderBrowserDialog1.SelectedPath.ToString() != "")
+			if (folderBrowserDialog1.SelectedPath != "")
 			{
-				txtNoBarcodesAlternateFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath.ToString());	
+				txtNoBarcodesAlternateFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath);	
 			}	
 		}
 
@@ -1519,7 +1519,7 @@ namespace ScanBurstPlus
 			chSplittingQC.Checked		= j.EnableSplittingQC;
 			foreach (string bc in j.Barcodes)
 			{
-				ListViewItem thisItem = lvBarcodes.Items.Add(bc);
+				lvBarcodes.Items.Add(bc);
 			}
 
 			chExportImages.Checked = j.ExportImages;
@@ -1540,9 +1540,9 @@ namespace ScanBurstPlus
 
 			// The agent lists run in parallel and are indexed by the same position as AgentNames.
 			// Each list must have at least as many entries as AgentNames, or the indexing throws.
-			foreach (string batch in j.AgentNames)
+			foreach (string agentName in j.AgentNames)
 			{
-				ListViewItem thisItem = lvExports.Items.Add(batch);
+				ListViewItem thisItem = lvExports.Items.Add(agentName);
 				thisItem.SubItems.Add(j.AgentTypes[count]);
 				thisItem.SubItems.Add(j.AgentCreateDates[count]);
 				thisItem.SubItems.Add(j.AgentsEnabled[count]);

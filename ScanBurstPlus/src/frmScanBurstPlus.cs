@@ -146,7 +146,7 @@ namespace ScanBurstPlus
         private Label label5;
         private Panel panel3;
         private Label label3;
-        private string cbvalue = "";
+        private string _WatchFolderJob = "";
 
 		public frmScanBurstPlus()
 		{
@@ -180,18 +180,18 @@ namespace ScanBurstPlus
             // does not set _pe independently.
             // so we need to load the very first time explicitly.
             ComboBoxItem cb;
-            // SelectedItem is null when joblist.ini has no job sections. In that case cbvalue
+            // SelectedItem is null when joblist.ini has no job sections. In that case _WatchFolderJob
             // keeps its empty default and the engine is created with no watch-folder job.
             if (cbWFolderJob.SelectedItem != null)
             {
                 cb = (ComboBoxItem)cbWFolderJob.SelectedItem;
-                cbvalue = cb.Value();
+                _WatchFolderJob = cb.Value();
             }
             
 			// Do not start the process engine,  the refresh list function
 			// will start it eventually.  If started at this point it will not stop
 			// on a close.
-			_pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, cbvalue);
+			_pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, _WatchFolderJob);
            
             // Display the batches
 			RefreshList();
@@ -475,11 +475,11 @@ namespace ScanBurstPlus
 		/// This is the same check as the parameterless overload, applied to the job selected in the
 		/// given combo box.
 		/// </summary>
-		private bool CheckJobSettings(System.Windows.Forms.ComboBox _cbJobs)
+		private bool CheckJobSettings(System.Windows.Forms.ComboBox cbJobList)
 		{
 			// Make sure the export directories for the selected job are still available
 
-			ComboBoxItem cbJobItem = (ComboBoxItem) _cbJobs.SelectedItem;
+			ComboBoxItem cbJobItem = (ComboBoxItem) cbJobList.SelectedItem;
 
 			try
 			{
@@ -549,9 +549,9 @@ namespace ScanBurstPlus
 			folderBrowserDialog1.Description = "Select source folder.";
 			folderBrowserDialog1.ShowNewFolderButton = true;
 			folderBrowserDialog1.ShowDialog();
-			if (folderBrowserDialog1.SelectedPath.ToString() != "")
+			if (folderBrowserDialog1.SelectedPath != "")
 			{
-				txtScanFromFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath.ToString());
+				txtScanFromFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath);
 			}
 		}
 
@@ -626,10 +626,10 @@ namespace ScanBurstPlus
                 // then built from the saved settings.
                 if (cbWFolderJob.SelectedItem != null)
                 {
-                    ComboBoxItem cb2 = (ComboBoxItem)cbWFolderJob.SelectedItem;
-                    cbvalue = cb2.Value();
+                    ComboBoxItem cb = (ComboBoxItem)cbWFolderJob.SelectedItem;
+                    _WatchFolderJob = cb.Value();
                 }
-                _pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, cbvalue);
+                _pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, _WatchFolderJob);
 				clsGeneral.ShowInformation("Options updated successfully.");
 			}
 			catch (Exception err)
@@ -710,9 +710,9 @@ namespace ScanBurstPlus
 			folderBrowserDialog1.Description = "Select watch folder.";
 			folderBrowserDialog1.ShowNewFolderButton = true;
 			folderBrowserDialog1.ShowDialog();
-			if (folderBrowserDialog1.SelectedPath.ToString() != "")
+			if (folderBrowserDialog1.SelectedPath != "")
 			{
-				txtWatchFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath.ToString());
+				txtWatchFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath);
 			}
 		}
 
@@ -920,9 +920,9 @@ namespace ScanBurstPlus
 			folderBrowserDialog1.Description = "Select working folder.";
 			folderBrowserDialog1.ShowNewFolderButton = true;
 			folderBrowserDialog1.ShowDialog();
-			if (folderBrowserDialog1.SelectedPath.ToString() != "")
+			if (folderBrowserDialog1.SelectedPath != "")
 			{
-				txtWorkingFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath.ToString());
+				txtWorkingFolder.Text = clsGeneral.AddSlash(folderBrowserDialog1.SelectedPath);
 			}
 		}
 
@@ -1256,7 +1256,7 @@ namespace ScanBurstPlus
 				// The folder is stored with a trailing slash, and a new engine is built with it.
 				txtWorkingFolder.Text = clsGeneral.AddSlash(txtWorkingFolder.Text);
 				INIWrapper.WriteINIValue(clsGeneral.AddSlash(System.Windows.Forms.Application.StartupPath) + "admin.ini","Settings","WorkingFolder",txtWorkingFolder.Text);
-				_pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, cbvalue);
+				_pe = new ProcessEngine(Application.StartupPath, txtWorkingFolder.Text, txtWatchFolder.Text, chWatchFolder.Checked, _WatchFolderJob);
 				clsGeneral.ShowInformation("Working folder updated successfully.");
 			}
 			catch (Exception err)
@@ -1363,7 +1363,6 @@ namespace ScanBurstPlus
                 tabStripButton3.Enabled = false;
                 cmdAdminMode.Checked = false;
                 tsslMode.Text = "User Mode";
-                tabStripButton3.Enabled = false;
                 // If the admin tab is showing, the Scan tab is clicked so that the admin panel is
                 // not left on screen.
                 if (tabStrip1.SelectedTab == tabStripButton3)
