@@ -94,7 +94,6 @@ namespace ScanBurstPlus
             FileInfo[] files;
             int i = 0;
             string Filename = "";
-            i = 0;
 
             bool OK = true;
 
@@ -161,7 +160,7 @@ namespace ScanBurstPlus
 
                 if (f.Extension.ToUpper() == ".TIF")
                 {
-                    _tiffMan = new TiffManager(f.FullName.ToString());
+                    _tiffMan = new TiffManager(f.FullName);
 
                     for (int PageIndex = 0; PageIndex <= _tiffMan.PageNumber - 1; PageIndex++)
                     {
@@ -348,24 +347,24 @@ namespace ScanBurstPlus
         /// <summary>
         /// The page count comes from the caller and is recorded as given.
         /// </summary>
-        public bool AcceptBatch(int _PageCount)
+        public bool AcceptBatch(int PageCount)
         {
             // This check comes before the counter is read, so an empty batch never uses up a batch
             // number.
-            if (_PageCount == 0)
+            if (PageCount == 0)
             {
                 clsGeneral.ShowWarning("There are no pages in this batch.");
                 return false;
             }
 
-            string Strurl;
-            string Strini;
-            int Index = 0;
-            Strurl = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            string batchFile;
+            string batchCountFile;
+            int batchNumber = 0;
+            batchFile = System.Reflection.Assembly.GetExecutingAssembly().Location;
             // Both registry files sit next to the executable, not in the working folder.
-            Strini = Strurl.Substring(0, Strurl.LastIndexOf(@"\") + 1) + "BatchCountFile.ini";
+            batchCountFile = batchFile.Substring(0, batchFile.LastIndexOf(@"\") + 1) + "BatchCountFile.ini";
 
-            Strurl = Strurl.Substring(0, Strurl.LastIndexOf(@"\") + 1) + "BatchFile.ini";
+            batchFile = batchFile.Substring(0, batchFile.LastIndexOf(@"\") + 1) + "BatchFile.ini";
 
 
 
@@ -373,15 +372,15 @@ namespace ScanBurstPlus
             {
                 // Batch numbers are shared across all batches. If the stored Number is 4, this
                 // batch is written under section "5" of BatchFile.ini.
-                Index = System.Convert.ToInt32(INIWrapper.GetINIValue(Strini, "BatchCount", "Number"));
-                Index = Index + 1;
-                INIWrapper.WriteINIValue(Strini, "BatchCount", "Number", Index.ToString());
+                batchNumber = System.Convert.ToInt32(INIWrapper.GetINIValue(batchCountFile, "BatchCount", "Number"));
+                batchNumber = batchNumber + 1;
+                INIWrapper.WriteINIValue(batchCountFile, "BatchCount", "Number", batchNumber.ToString());
 
-                INIWrapper.WriteINIValue(Strurl, Index.ToString(), "GUID", _guid);
-                INIWrapper.WriteINIValue(Strurl, Index.ToString(), "JOB", _JobID);
-                INIWrapper.WriteINIValue(Strurl, Index.ToString(), "PAGES", _PageCount.ToString());
-                INIWrapper.WriteINIValue(Strurl, Index.ToString(), "DATE", DateTime.Now.ToString());
-                INIWrapper.WriteINIValue(Strurl, Index.ToString(), "STATUS", "Ready for Barcode Detection");
+                INIWrapper.WriteINIValue(batchFile, batchNumber.ToString(), "GUID", _guid);
+                INIWrapper.WriteINIValue(batchFile, batchNumber.ToString(), "JOB", _JobID);
+                INIWrapper.WriteINIValue(batchFile, batchNumber.ToString(), "PAGES", PageCount.ToString());
+                INIWrapper.WriteINIValue(batchFile, batchNumber.ToString(), "DATE", DateTime.Now.ToString());
+                INIWrapper.WriteINIValue(batchFile, batchNumber.ToString(), "STATUS", "Ready for Barcode Detection");
 
                 // The five index values are copied from clsGeneral as they stand when the batch is
                 // accepted.

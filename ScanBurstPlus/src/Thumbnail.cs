@@ -87,7 +87,7 @@ namespace ScanBurstPlus
         /// Constructor to create an instance of this class.
         /// </summary>
         /// <param name="filePath">File of the image of this thumbnail.</param>
-        /// <param name="_BCType">Value of the Band Type for this Thumbnail.</param>
+        /// <param name="_BCtype">Value of the Band Type for this Thumbnail.</param>
         /// <param name="_barcodeValue">Value of the present Barcode.</param>
         /// <param name="_Number">Page number of this Thumbnail.</param>
         /// <param name="_DB">The instance of the DraggingBand class to manage the drag&drop Bands.</param>

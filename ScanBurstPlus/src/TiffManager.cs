@@ -135,7 +135,7 @@ namespace ScanBurstPlus
                     index++;
                 }
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 throw;
             }
@@ -148,7 +148,7 @@ namespace ScanBurstPlus
         /// </summary>
         /// <param name="imageFiles"></param>
         /// <param name="outFile"></param>
-        /// <param name="format"></param>
+        /// <param name="compressEncoder"></param>
         public void JoinTiffImages(string[] imageFiles, string outFile, System.Drawing.Imaging.EncoderValue compressEncoder)
         {
             try
@@ -188,9 +188,9 @@ namespace ScanBurstPlus
                     {
                         //save the intermediate frames
                         ep.Param[0] = new EncoderParameter(enc, (long)EncoderValue.FrameDimensionPage);
-                        System.Drawing.Bitmap RotatePage1 = (System.Drawing.Bitmap)Bitmap.FromFile(strTempFileName);
-                        pages.SaveAdd(RotatePage1, ep);
-                        RotatePage1.Dispose();
+                        System.Drawing.Bitmap page = (System.Drawing.Bitmap)Bitmap.FromFile(strTempFileName);
+                        pages.SaveAdd(page, ep);
+                        page.Dispose();
                     }
 
                     if (frame == imageFiles.Length - 1)
@@ -203,7 +203,7 @@ namespace ScanBurstPlus
                     frame++;
                 }
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 throw;
             }
@@ -216,7 +216,7 @@ namespace ScanBurstPlus
         /// </summary>
         /// <param name="imageFiles"></param>
         /// <param name="outFile"></param>
-        /// <param name="format"></param>
+        /// <param name="compressEncoder"></param>
         public void JoinTiffImages(ArrayList imageFiles, string outFile, System.Drawing.Imaging.EncoderValue compressEncoder)
         {
             // Unlike the array overload, every page goes through WaterMarkTheImage. Errors are
@@ -267,11 +267,11 @@ namespace ScanBurstPlus
                         myImage = Image.FromFile(strTempFileName);
                         myImage = WaterMarkTheImage(myImage);
 
-                        Bitmap RotatePage1 = (System.Drawing.Bitmap)myImage;
-                        pages.SaveAdd(RotatePage1, ep);
+                        Bitmap page = (System.Drawing.Bitmap)myImage;
+                        pages.SaveAdd(page, ep);
 
                         // A page can be released once SaveAdd has encoded it.
-                        RotatePage1.Dispose();
+                        page.Dispose();
                     }
 
                     if (frame == imageFiles.Count - 1)
@@ -308,7 +308,7 @@ namespace ScanBurstPlus
 
                 JoinTiffImages(arr, strFileName, compressEncoder);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 throw;
             }
@@ -348,7 +348,7 @@ namespace ScanBurstPlus
                 img = Image.FromStream(ms);
                 return img;
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 if (ms != null)
                     ms.Close();

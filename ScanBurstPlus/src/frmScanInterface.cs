@@ -409,7 +409,7 @@ namespace ScanBurstPlus
         /// <summary>
         /// Display the thumbnails
         /// </summary>
-        private void DisplayThumbnails(bool CleanPanel , string _guid , bool ShowBanding)
+        private void DisplayThumbnails(bool CleanPanel , string batchGuid , bool ShowBanding)
         {
             string barcode      = "";
             string imagefile    = "";
@@ -439,16 +439,16 @@ namespace ScanBurstPlus
             int numberAcross = -1;
 
             StringCollection batchlist = INIWrapper.GetINISection(_WorkingFolder  + 
-                                                                  _guid                      + 
+                                                                  batchGuid                  + 
                                                                   @"\"                               + 
-                                                                  _guid                      + 
+                                                                  batchGuid                  + 
                                                                   ".ini" , "Batch List");
 
             
             // Display position passed to each thumbnail, counted on from the thumbnails already in
             // the panel (1 with a clean panel). It is not advanced for pages that fail to load, so
             // the shown numbers stay consecutive.
-            int qq = panelThumbnails.Controls.Count + 1;
+            int imageNumber = panelThumbnails.Controls.Count + 1;
             foreach (string bl in batchlist)
             {
 
@@ -457,13 +457,13 @@ namespace ScanBurstPlus
                 if (Convert.ToInt16(bl.Substring(0,bl.IndexOf("="))) > panelThumbnails.Controls.Count)
                 {
                    barcode = INIWrapper.GetINIValue(_WorkingFolder      + 
-                                                    _guid                      + 
+                                                    batchGuid                  + 
                                                     @"\"                               + 
-                                                    _guid                      + 
+                                                    batchGuid                  + 
                                                     ".ini" , 
                                                     "Barcode List"             , 
                                                     bl.Substring(0,bl.IndexOf("=")));
-                   imagefile = _WorkingFolder + _guid   + @"\" + bl.Substring(bl.IndexOf("=")+1);
+                   imagefile = _WorkingFolder + batchGuid + @"\" + bl.Substring(bl.IndexOf("=")+1);
 
                    Thumbnail TN = null;
                    try
@@ -475,14 +475,14 @@ namespace ScanBurstPlus
                            TN = new Thumbnail(imagefile     ,
                                     0             , 
                                     "",
-                                    qq            , 
+                                    imageNumber   , 
                                     DB            ,
                                     "",
                                     "");
                        }
                        else
                        {
-                           // In QC mode _guid and _BatchID are the same batch, so the split mark
+                           // In QC mode batchGuid and _BatchID are the same batch, so the split mark
                            // is read for the same page key as the image.
                            banding = Convert.ToInt16(INIWrapper.GetINIValue(_WorkingFolder      + 
                                                                             _BatchID                    + 
@@ -495,7 +495,7 @@ namespace ScanBurstPlus
                            TN = new Thumbnail(imagefile     ,
                                     banding             , 
                                     barcode             ,
-                                    qq                  , 
+                                    imageNumber         , 
                                     DB                  ,
                                     _WorkingFolder      + 
                                         _BatchID          + 
@@ -535,7 +535,7 @@ namespace ScanBurstPlus
 
                    panelThumbnails.Controls.Add(TN);
 
-                   qq = qq + 1;
+                   imageNumber = imageNumber + 1;
                 }
             }
 
@@ -845,7 +845,7 @@ namespace ScanBurstPlus
         {
 
                   
-            string newinipath = "";
+            string batchFilePath = "";
 
                 #region Clear the existing entries in the Split List section
                 // Clears the Split List section first so that only the entries for the current
@@ -878,11 +878,11 @@ namespace ScanBurstPlus
 
                 #region Set the status in BatchFile.ini to Ready for Export
                 // BatchFile.ini is kept in the application folder, not in the working folder.
-                newinipath = Application.StartupPath;
-                newinipath = clsGeneral.AddSlash(newinipath) + "BatchFile.ini";
+                batchFilePath = Application.StartupPath;
+                batchFilePath = clsGeneral.AddSlash(batchFilePath) + "BatchFile.ini";
 
 
-                INIWrapper.WriteINIValue(newinipath, _batchnumber, "STATUS", "Ready for Image Export");
+                INIWrapper.WriteINIValue(batchFilePath, _batchnumber, "STATUS", "Ready for Image Export");
 
                 #endregion
 

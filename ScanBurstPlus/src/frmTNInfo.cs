@@ -135,7 +135,7 @@ namespace ScanBurstPlus
 
 			for (int i = 0; i <= _BarcodesFound.Length - 2; i++)
 			{
-				n2.Nodes.Add((i+1).ToString() + ": " + _BarcodesFound[i].ToString());
+				n2.Nodes.Add((i+1).ToString() + ": " + _BarcodesFound[i]);
 			}
 
 			// Follows the same rule as the found list: the final element is left out of both the
@@ -143,7 +143,7 @@ namespace ScanBurstPlus
 			n2 = n.Nodes.Add("Barcodes Matched: " + (_BarcodesMatched.Length - 1).ToString());
 			for (int i = 0; i <= _BarcodesMatched.Length - 2; i++)
 			{
-				n2.Nodes.Add((i+1).ToString() + ": "+ _BarcodesMatched[i].ToString());
+				n2.Nodes.Add((i+1).ToString() + ": "+ _BarcodesMatched[i]);
 			}
 			treeView1.ExpandAll();
 			// Selects the Batch node so the view opens at the top, rather than at the last node
