@@ -244,7 +244,7 @@ namespace ScanBurstPlus
         {
             string BatchFileName = "";
             string BatchIni = "";
-            string Job = "";
+            string JobID = "";
             string JobName = "";
             string BatchStatus = "";
             string Date = "";
@@ -302,13 +302,13 @@ namespace ScanBurstPlus
                                         // fails part way through leaves the batch parked instead
                                         // of running the step twice.
                                         INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Performing Barcode Detection");
-                                        Job = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
-                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + Job + ".ini", "Identification", "Name");
+                                        JobID = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
+                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + JobID + ".ini", "Identification", "Name");
                                         Date = INIWrapper.GetINIValue(BatchFileName, _SectionName, "DATE");
                                         NoOfPages = INIWrapper.GetINIValue(BatchFileName, _SectionName, "PAGES");
                                         Guid = INIWrapper.GetINIValue(BatchFileName, _SectionName, "GUID");
                                         BatchIni = _WorkingFolder + Guid + "\\" + Guid + ".ini";
-                                        _CurrentBatchJob = new Job(Job);
+                                        _CurrentBatchJob = new Job(JobID);
 
                                         // Jobs that do not split on barcodes go straight to the
                                         // page-count step on a later pass.
@@ -510,13 +510,13 @@ namespace ScanBurstPlus
                                     {
                                         //split images by x number of pages
                                         INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Performing Split On Page Count");
-                                        Job = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
-                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + Job + ".ini", "Identification", "Name");
+                                        JobID = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
+                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + JobID + ".ini", "Identification", "Name");
                                         Date = INIWrapper.GetINIValue(BatchFileName, _SectionName, "DATE");
                                         NoOfPages = INIWrapper.GetINIValue(BatchFileName, _SectionName, "PAGES");
                                         Guid = INIWrapper.GetINIValue(BatchFileName, _SectionName, "GUID");
                                         BatchIni = _WorkingFolder + Guid + "\\" + Guid + ".ini";
-                                        _CurrentBatchJob = new Job(Job);
+                                        _CurrentBatchJob = new Job(JobID);
 
                                         // Jobs that do not split on page count go on to the
                                         // do-not-split step on a later pass.
@@ -610,13 +610,13 @@ namespace ScanBurstPlus
                                 case "READY FOR DO NOT SPLIT PROCEDURE":
                                     {
                                         INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Performing Do Not Split Procedure");
-                                        Job = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
-                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + Job + ".ini", "Identification", "Name");
+                                        JobID = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
+                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + JobID + ".ini", "Identification", "Name");
                                         Date = INIWrapper.GetINIValue(BatchFileName, _SectionName, "DATE");
                                         NoOfPages = INIWrapper.GetINIValue(BatchFileName, _SectionName, "PAGES");
                                         Guid = INIWrapper.GetINIValue(BatchFileName, _SectionName, "GUID");
                                         BatchIni = _WorkingFolder + Guid + "\\" + Guid + ".ini";
-                                        _CurrentBatchJob = new Job(Job);
+                                        _CurrentBatchJob = new Job(JobID);
 
                                         StringCollection _BatchList = INIWrapper.GetINISection(BatchIni, "Batch List");
                                         if (_BatchList.Count > 1)
@@ -668,8 +668,8 @@ namespace ScanBurstPlus
                                         INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Performing Image Export");
                                         WorkingDir = _WorkingFolder;
                                         FileNo = 1;
-                                        Job = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
-                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + Job + ".ini", "Identification", "Name");
+                                        JobID = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
+                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + JobID + ".ini", "Identification", "Name");
                                         Date = INIWrapper.GetINIValue(BatchFileName, _SectionName, "DATE");
                                         NoOfPages = INIWrapper.GetINIValue(BatchFileName, _SectionName, "PAGES");
                                         Guid = INIWrapper.GetINIValue(BatchFileName, _SectionName, "GUID");
@@ -681,7 +681,7 @@ namespace ScanBurstPlus
 
 
                                         //need to check here if the Job manual export is enabled and if manual export is waiting
-                                        _CurrentBatchJob = new Job(Job);
+                                        _CurrentBatchJob = new Job(JobID);
                                         // When a job uses manual export, the batch waits at
                                         // "Awaiting Manual Export" until its MANUALEXPORT key
                                         // reads "OK". The break leaves the status as it is for a
@@ -1001,13 +1001,13 @@ namespace ScanBurstPlus
                                         string l_AgentDataString = String.Empty;
                                         string l_AgentDataString2 = String.Empty;
                                         INIWrapper.WriteINIValue(BatchFileName, _SectionName, "STATUS", "Performing Data Export");
-                                        Job = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
-                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + Job + ".ini", "Identification", "Name");
+                                        JobID = INIWrapper.GetINIValue(BatchFileName, _SectionName, "JOB");
+                                        JobName = INIWrapper.GetINIValue(clsGeneral.AddSlash(_AppStartupPath) + JobID + ".ini", "Identification", "Name");
                                         Date = INIWrapper.GetINIValue(BatchFileName, _SectionName, "DATE");
                                         NoOfPages = INIWrapper.GetINIValue(BatchFileName, _SectionName, "PAGES");
                                         Guid = INIWrapper.GetINIValue(BatchFileName, _SectionName, "GUID");
                                         BatchIni = _WorkingFolder + Guid + "\\" + Guid + ".ini";
-                                        _CurrentBatchJob = new Job(Job);
+                                        _CurrentBatchJob = new Job(JobID);
 
                                         // The agent settings are parallel lists indexed together.
                                         // Every list must have at least as many entries as
