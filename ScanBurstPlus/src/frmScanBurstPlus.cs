@@ -1154,29 +1154,29 @@ namespace ScanBurstPlus
 			}
 			string sGUID = "";
 			string sJobName = "";
-			string sJobType = "";
-			string sSheetname = "";
+			string sJobID = "";
+			string sBatchNumber = "";
 
 			sGUID = lvBatches.SelectedItems[0].Tag.ToString();
 			sJobName = lvBatches.SelectedItems[0].SubItems[3].Text;
-			sSheetname = lvBatches.SelectedItems[0].Text;
+			sBatchNumber = lvBatches.SelectedItems[0].Text;
 			// The timer restarts before the QC dialog opens, because everything needed from the
 			// selected row has already been copied.
 			tmRefreshBatchList.Start();
 
-			// Determine job type
+			// Determine the job ID
 			foreach (ComboBoxItem cb in cbJobs.Items)
 			{
 				// The job ID is found by matching the displayed job name against the cbJobs
 				// entries. If two jobs share a name, the last match wins. If nothing matches, an
-				// empty job type is passed on.
+				// empty job ID is passed on.
 				if (cb.ToString() == sJobName)
 				{
-					sJobType = cb.Value();
+					sJobID = cb.Value();
 				}
 			}
 			frmScanInterface f;
-			f = new frmScanInterface(true, sJobType, txtWorkingFolder.Text, sGUID, sSheetname);
+			f = new frmScanInterface(true, sJobID, txtWorkingFolder.Text, sGUID, sBatchNumber);
 			using (f) f.ShowDialog();
 		}
 
@@ -1218,10 +1218,10 @@ namespace ScanBurstPlus
 				return;
 			}
 			string sGUID = "";
-			string sSheetname = "";
+			string sBatchNumber = "";
 
 			sGUID = lvBatches.SelectedItems[0].Tag.ToString();
-			sSheetname = lvBatches.SelectedItems[0].Text;
+			sBatchNumber = lvBatches.SelectedItems[0].Text;
 
 			// All row data has been captured, so the list can refresh again while the user answers
 			// the question.
@@ -1229,7 +1229,7 @@ namespace ScanBurstPlus
 			if (clsGeneral.ShowQuestion("Export this batch?"))
 			{
 				Batch oBatch = new Batch(txtWorkingFolder.Text, sGUID);
-				oBatch.ReadyForExportBatch(sSheetname);
+				oBatch.ReadyForExportBatch(sBatchNumber);
 			}
 		}
 
