@@ -23,9 +23,9 @@ namespace ScanBurstPlus
 		public static bool CheckingLicense = false;
 		public static string PurgePeriod = "";
 		/// <summary>
-		/// The value is in milliseconds.
+		/// The value is in the unit of PurgePeriod (days, hours or minutes).
 		/// </summary>
-		public static int PurgeInterval = 500; //Miliseconds
+		public static int PurgeInterval = 500;
 		public static bool m_ExitAppCalled = false;
 		public static bool m_OKtoExit = false;
 		public static bool _CalledFromExitForm = false;

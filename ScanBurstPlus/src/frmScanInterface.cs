@@ -548,7 +548,7 @@ namespace ScanBurstPlus
 
         #region Events
 		/// <summary>
-		/// Focus the cursor on the panel when the mouse enters
+		/// Focus the cursor on the panel when it is clicked
 		/// to allow the keyboard shortcuts to work
 		/// </summary>
 		private void panelThumbnails_Click(object sender, System.EventArgs e)
@@ -567,7 +567,7 @@ namespace ScanBurstPlus
         }
 
         /// <summary>
-        ///  OnLoad
+        /// Once the window is shown: the batch for Splitting QC, or the first scanned or imported pages.
         /// </summary>
         private void frmScanInterface_Shown(object sender, System.EventArgs e)
         {
@@ -729,7 +729,7 @@ namespace ScanBurstPlus
 
         #endregion
 
-        #region Arrow Key Navigation
+        #region Batch Buttons
 
         private void frmDiscard_Click(object sender, System.EventArgs e)
         {
@@ -859,7 +859,7 @@ namespace ScanBurstPlus
                                             null                        ,
                                             null);
                 #endregion
-                #region Update the page list in the PageCount.ini file
+                #region Write the Split List in the batch's .ini file
                 foreach (Thumbnail tn in panelThumbnails.Controls)
                 {    
                     
